@@ -1604,6 +1604,8 @@ namespace StatisticalAnalysisCommon
         private void HistogramControl_Load(object sender, EventArgs e)
         {
             int num3;
+            // Mono sizes the split panels lazily: a layout first brings their sizes up to date.
+            splitContainerV.PerformLayout();
             int num = 0x7fffffff;
             int num2 = -1;
             foreach (Control control in splitContainerV.Panel2.Controls)

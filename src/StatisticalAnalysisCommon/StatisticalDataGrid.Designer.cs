@@ -52,7 +52,7 @@ namespace StatisticalAnalysisCommon
             System.Windows.Forms.DataGridViewCellStyle dataGridViewCellStyle14 = new System.Windows.Forms.DataGridViewCellStyle();
             System.Windows.Forms.DataGridViewCellStyle dataGridViewCellStyle15 = new System.Windows.Forms.DataGridViewCellStyle();
             System.Windows.Forms.DataGridViewCellStyle dataGridViewCellStyle16 = new System.Windows.Forms.DataGridViewCellStyle();
-            this.dataGridView = new StatisticalAnalysisCommon.DataGridViewDB();
+            this.dataGridView = new DataGridViewDB();
             this.columnNo = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.columnCheck = new System.Windows.Forms.DataGridViewCheckBoxColumn();
             this.columnTestName = new System.Windows.Forms.DataGridViewTextBoxColumn();

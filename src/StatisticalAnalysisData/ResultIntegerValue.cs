@@ -1,0 +1,10 @@
+namespace StatisticalAnalysisData
+{
+    public static class ResultIntegerValue
+    {
+        public static string GetString(int value)
+        {
+            return value.ToString();
+        }
+    }
+}
