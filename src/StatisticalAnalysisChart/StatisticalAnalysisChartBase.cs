@@ -14,7 +14,7 @@ namespace StatisticalAnalysisChart
     public abstract class StatisticalAnalysisChartBase : UserControl
     {
         private const int MARGIN_LEFT = 56;
-        private const int MARGIN_RIGHT = 12;
+        private const int MARGIN_RIGHT = 24;
         private const int MARGIN_TOP = 22;
         private const int MARGIN_BOTTOM = 22;
         private const int TICK_COUNT = 4;

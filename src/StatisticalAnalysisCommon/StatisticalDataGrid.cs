@@ -311,8 +311,9 @@ namespace StatisticalAnalysisCommon
         }
 
         /// <summary>
-        /// This marks every row and sets the count to the row count without checking
-        /// SelectableNumMax. The event lists all rows, including ones already marked.
+        /// This marks every row and sets the count to the row count; when that count passes
+        /// SelectableNumMax it raises ItemTooManySelections instead and marks nothing. The event
+        /// lists all rows, including ones already marked.
         /// </summary>
         public void SelectAll()
         {
@@ -323,6 +324,11 @@ namespace StatisticalAnalysisCommon
             foreach (DataGridViewRow row in dataGridView.Rows)
             {
                 selected_rows[size++] = row;
+            }
+            if (selected_rows.Length > m_SelectableNumMax)
+            {
+                OnItemTooManySelections(System.EventArgs.Empty);
+                return;
             }
             OnItemSelect(new GridItemSelectionEventArgs(selected_rows));
 
@@ -716,8 +722,8 @@ namespace StatisticalAnalysisCommon
         /// <summary>
         /// m_SelectedCount is adjusted by the number of rows that changed, and listeners are raised
         /// before the colours and marks are applied, so handlers still see the old check values.
-        /// SelectableNumMax is not consulted here, and ItemTooManySelections is never raised in
-        /// this class.
+        /// A selection that would bring the count above SelectableNumMax raises
+        /// ItemTooManySelections instead and marks nothing.
         /// </summary>
         private void SetSelection(ItemSelectionMode mode)
         {
@@ -738,6 +744,11 @@ namespace StatisticalAnalysisCommon
             }
 
             int size = rows.Length;
+            if (is_select && m_SelectedCount + size > m_SelectableNumMax)
+            {
+                OnItemTooManySelections(System.EventArgs.Empty);
+                return;
+            }
             if (is_select)
             {
                 row_bgcolor = SelectedItemBGColor;
