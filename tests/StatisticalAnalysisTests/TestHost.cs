@@ -99,12 +99,16 @@ namespace StatisticalAnalysisTests
         public static void Click(Control control, int button, string keys)
         {
             System.Drawing.Point point = control.PointToScreen(new System.Drawing.Point(control.Width / 2, control.Height / 2));
-            string command = string.Format("mousemove {0} {1} ", point.X, point.Y);
-            if (keys != null) command += "keydown " + keys + " ";
-            command += "click " + button;
-            if (keys != null) command += " keyup " + keys;
+            Xdotool(string.Format("mousemove {0} {1}", point.X, point.Y));
+            if (keys != null) Xdotool("keydown " + keys);
+            Xdotool("click " + button);
+            if (keys != null) Xdotool("keyup " + keys);
+        }
+
+        private static void Xdotool(string command)
+        {
             System.Diagnostics.Process.Start("xdotool", command).WaitForExit();
-            for (int i = 0; i < 25; i++)
+            for (int i = 0; i < 10; i++)
             {
                 Application.DoEvents();
                 System.Threading.Thread.Sleep(20);
