@@ -49,15 +49,15 @@ namespace StatisticalAnalysisTests
                 graph.DrawAll();
                 List<StatisticalAnalysisChartGraph> charts = Charts(graph);
                 graph.SelectAll();
-                Assert.Equal(new bool[] { true, true, true }, Selected(items));
+                Assert.Equal(new bool[] { true, true, true }, TestHost.Flags(items, item => item.GraphData.Selected));
                 TestHost.Click(charts[1], 1, null);
-                Assert.Equal(new bool[] { false, true, false }, Selected(items));
+                Assert.Equal(new bool[] { false, true, false }, TestHost.Flags(items, item => item.GraphData.Selected));
                 TestHost.Click(charts[2], 1, "ctrl");
-                Assert.Equal(new bool[] { false, true, true }, Selected(items));
+                Assert.Equal(new bool[] { false, true, true }, TestHost.Flags(items, item => item.GraphData.Selected));
                 TestHost.Click(charts[1], 1, "ctrl");
-                Assert.Equal(new bool[] { false, false, true }, Selected(items));
+                Assert.Equal(new bool[] { false, false, true }, TestHost.Flags(items, item => item.GraphData.Selected));
                 graph.DeselectAll();
-                Assert.Equal(new bool[] { false, false, false }, Selected(items));
+                Assert.Equal(new bool[] { false, false, false }, TestHost.Flags(items, item => item.GraphData.Selected));
                 Assert.Equal(5, changes);
 
                 Assert.True(graph.FindNext("freq", false, true));
@@ -76,13 +76,6 @@ namespace StatisticalAnalysisTests
                 charts.Add((StatisticalAnalysisChartGraph)control);
             }
             return charts;
-        }
-
-        private static bool[] Selected(TestItemCollection items)
-        {
-            bool[] selected = new bool[items.ItemCount];
-            for (int i = 0; i < selected.Length; i++) selected[i] = items[i].GraphData.Selected;
-            return selected;
         }
     }
 }

@@ -103,14 +103,14 @@ namespace StatisticalAnalysisTests
                 histogram.DrawAll();
                 StatisticalAnalysisChartHistogram chart = TestHost.Find<StatisticalAnalysisChartHistogram>(histogram, "statisticalAnalysisChartHistogram");
                 histogram.SelectAll();
-                Assert.Equal(new bool[] { true, true, true }, Selected(items));
+                Assert.Equal(new bool[] { true, true, true }, TestHost.Flags(items, item => item.HistogramData.Selected));
                 TestHost.Click(chart, 1, null);
-                Assert.Equal(new bool[] { true, false, false }, Selected(items));
+                Assert.Equal(new bool[] { true, false, false }, TestHost.Flags(items, item => item.HistogramData.Selected));
                 TestHost.Click(chart, 1, "ctrl");
-                Assert.Equal(new bool[] { false, false, false }, Selected(items));
+                Assert.Equal(new bool[] { false, false, false }, TestHost.Flags(items, item => item.HistogramData.Selected));
                 histogram.SelectAll();
                 histogram.DeselectAll();
-                Assert.Equal(new bool[] { false, false, false }, Selected(items));
+                Assert.Equal(new bool[] { false, false, false }, TestHost.Flags(items, item => item.HistogramData.Selected));
                 Assert.Equal(5, changes);
                 TestHost.Click(chart, 3, null);
                 Assert.Equal(0, histogram.ContextMenuItemNo);
@@ -141,13 +141,6 @@ namespace StatisticalAnalysisTests
                 values[i] = value is ResultRealValue ? view.Rows[row].Cells[i].FormattedValue : value;
             }
             return values;
-        }
-
-        private static bool[] Selected(TestItemCollection items)
-        {
-            bool[] selected = new bool[items.ItemCount];
-            for (int i = 0; i < selected.Length; i++) selected[i] = items[i].HistogramData.Selected;
-            return selected;
         }
     }
 }

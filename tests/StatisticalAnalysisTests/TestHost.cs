@@ -39,6 +39,13 @@ namespace StatisticalAnalysisTests
             return numbers;
         }
 
+        public static bool[] Flags(TestItemCollection items, Func<TestDataCollection, bool> flag)
+        {
+            bool[] flags = new bool[items.ItemCount];
+            for (int i = 0; i < flags.Length; i++) flags[i] = flag(items[i]);
+            return flags;
+        }
+
         public static RequestTestDataEventHandler Handler(TestItemCollection items)
         {
             return delegate (object sender, RequestTestDataEventArgs e)
@@ -108,7 +115,7 @@ namespace StatisticalAnalysisTests
         private static void Xdotool(string command)
         {
             System.Diagnostics.Process.Start("xdotool", command).WaitForExit();
-            for (int i = 0; i < 10; i++)
+            for (int i = 0; i < 15; i++)
             {
                 Application.DoEvents();
                 System.Threading.Thread.Sleep(20);
