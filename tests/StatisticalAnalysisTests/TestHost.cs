@@ -10,7 +10,6 @@ namespace StatisticalAnalysisTests
     /// </summary>
     static class TestHost
     {
-        // item, test ID, lower, upper, then (DUT, value) pairs
         public static TestItemCollection BuildItems()
         {
             TestItemCollection items = new TestItemCollection();
@@ -20,6 +19,7 @@ namespace StatisticalAnalysisTests
             return items;
         }
 
+        // measurements: one (DUT, value) pair a row
         public static TestDataCollection BuildItem(string name, string id, double lower, double upper, double[,] measurements)
         {
             TestDataCollection item = new TestDataCollection(name, id, "P1", "V");
