@@ -603,7 +603,8 @@ namespace StatisticalAnalysisCommon
 					// The histogram's cell data is rebuilt from the current DUT list and selection
 					// state before drawing, so a change of selection shows up in the histogram.
 					// The graph path skips this step.
-					item_data.RebuildCellData(dut_no_list, dut_target_list, sel_dut_mode);
+					if (item_data != null)
+						item_data.RebuildCellData(dut_no_list, dut_target_list, sel_dut_mode);
 					m_ChartHistogram.InverseBG = m_InverseBG;
 					m_ChartHistogram.DrawChart(int.MinValue, item_data, dut_no, items);
 					break;
@@ -634,6 +635,7 @@ namespace StatisticalAnalysisCommon
 						g.DrawImage(m_ChartHistogram.GetBitmap(), m_ChartHistogram.Location);
 						break;
 				}
+				g.Dispose();
 			}
 			catch (Exception) {
 				throw new Exception("It failed in creating the image data.");
@@ -662,6 +664,7 @@ namespace StatisticalAnalysisCommon
 					m_ChartHistogram.Dispose();
 				m_ChartHistogram = null;
 			}
+			this.m_Chart = null;
 
 			switch (m_ChartTargetType) {
 				case ChartType.Graph:

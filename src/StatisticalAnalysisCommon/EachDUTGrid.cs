@@ -579,7 +579,7 @@ namespace StatisticalAnalysisCommon
                         }
                         else
                         {
-                            cell_data = cell_val.ToString();
+                            cell_data = (cell_val ?? "").ToString();
                         }
                         row_data += is_first_col2 ? "\t" + cell_data : cell_data;
                         is_first_col2 = true;
@@ -866,9 +866,8 @@ namespace StatisticalAnalysisCommon
                 }
             }
             int addedRows = grid_rows.Count;
-            int alItemNum = m_ItemNumbers.Length;
-            //指定したアイテム数に足りない要素を削除する
-            for (int row = addedRows - 1; row >= alItemNum; row--)
+            // Rows past the last filled row are left from an earlier draw and are removed.
+            for (int row = addedRows - 1; row >= row_counter; row--)
             {
                 dataGridViewValue.Rows.Remove(dataGridViewValue.Rows[row]);
             }
@@ -927,7 +926,7 @@ namespace StatisticalAnalysisCommon
                 {
                     for (c = colstart; c <= gridcolumn_count; c++)
                     {
-                        string grid_str = is_match_case ? grid.Rows[r].Cells[c].Value.ToString() : grid.Rows[r].Cells[c].Value.ToString().ToUpper();
+                        string grid_str = is_match_case ? (grid.Rows[r].Cells[c].Value ?? "").ToString() : (grid.Rows[r].Cells[c].Value ?? "").ToString().ToUpper();
                         if (grid_str.Contains(find_str))
                         {
                             grid.CurrentCell = grid.Rows[r].Cells[c];
@@ -958,7 +957,7 @@ namespace StatisticalAnalysisCommon
                 {
                     for (c = colstart; c >= 0; c--)
                     {
-                        string grid_str = is_match_case ? grid.Rows[r].Cells[c].Value.ToString() : grid.Rows[r].Cells[c].Value.ToString().ToUpper();
+                        string grid_str = is_match_case ? (grid.Rows[r].Cells[c].Value ?? "").ToString() : (grid.Rows[r].Cells[c].Value ?? "").ToString().ToUpper();
                         if (grid_str.Contains(find_str))
                         {
                             grid.CurrentCell = grid.Rows[r].Cells[c];

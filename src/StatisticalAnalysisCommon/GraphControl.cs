@@ -246,9 +246,10 @@ namespace StatisticalAnalysisCommon
                 int find_index = Array.IndexOf<int>(numbers, item_no);
                 if (find_index >= 0)
                 {
-                    m_CurrentItemIndex = find_index;
                     // Integer division gives the row. Example: index 5 with 2 columns is row 2.
                     vScrollBar.Value = find_index / m_ColumnCount;
+                    // Set after the scroll, whose handler makes the row's first item current.
+                    m_CurrentItemIndex = find_index;
                 }
             }
             else
@@ -259,7 +260,7 @@ namespace StatisticalAnalysisCommon
 
         /// <summary>
         /// Redraws every chart cell from m_BaseItemIndex onward, asking the host for each item's
-        /// data. Cells past the end of the list are hidden.
+        /// data. Cells past the end of the list, and cells whose item has no data, are hidden.
         /// </summary>
         public void DrawAll()
         {
@@ -287,6 +288,10 @@ namespace StatisticalAnalysisCommon
                         {
                             m_ArrayChart[column].Visible = true;
                             m_ArrayChart[column].DrawChart(m_ItemNumbers[start], e.ItemData, e.DUTNo, m_TestItem);
+                        }
+                        else
+                        {
+                            m_ArrayChart[column].Visible = false;
                         }
                     }
                     else
@@ -489,6 +494,12 @@ namespace StatisticalAnalysisCommon
             int max_count = column_count * row_count;
             int[] numbers = m_ItemNumbers;
             // Callers must make sure m_ItemNumbers is not null.
+            if (!m_IsInitialized)
+            {
+                // No charts are built for the current size yet. The next DrawAll builds them and
+                // draws each item's selection.
+                return;
+            }
             int count = numbers.Length;
             int start = m_BaseItemIndex;
             for (int column = 0; column < max_count; ++column)

@@ -1432,7 +1432,7 @@ namespace StatisticalAnalysisCommon
                     // doubles. The SortCompare handler casts these columns back to
                     // ResultRealValue, so the stored type must stay the same.
                     row.Cells[2].Value = new ResultRealValue(((double) num7) / ((double) num5) * 100.0);
-                    row.Cells[3].Value = item_data[dut_no].PassCount;
+                    row.Cells[3].Value = item_data[dut_no].get_CellPassData(k);
                     // Cell k spans boundary k to boundary k+1, so CellCount cells use CellCount+1
                     // boundaries.
                     row.Cells[4].Value = new ResultRealValue(item_data.get_CellBoudary(k));
@@ -1452,8 +1452,9 @@ namespace StatisticalAnalysisCommon
                     }
                 }
                 // The current cell is restored by its old position, not by its content. After a
-                // re-sort it may land on a different cell number.
-                if ((rowIndex >= 0) && (columnIndex >= 0))
+                // re-sort it may land on a different cell number. A row past the new last row is
+                // not restored.
+                if ((rowIndex >= 0) && (rowIndex < cellCount) && (columnIndex >= 0))
                 {
                     this.dgvCellInformation.CurrentCell = this.dgvCellInformation.Rows[rowIndex].Cells[columnIndex];
                 }
@@ -1468,6 +1469,10 @@ namespace StatisticalAnalysisCommon
         private void SelectAllItems(bool select)
         {
             int[] numArray = this.m_ItemNumbers;
+            if (numArray == null)
+            {
+                return;
+            }
             for (int i = 0; i < numArray.Length; i++)
             {
                 int itemNo = numArray[i];

@@ -18,10 +18,12 @@ namespace StatisticalAnalysisData
         private double m_LimitLower = double.NaN;
         private double m_LimitUpper = double.NaN;
         private List<double> m_MeasuredValues = new List<double>();
+        private List<bool> m_PassFlags = new List<bool>();
         private int m_PassCount = 0;
         private string m_LatestJudgeString = "";
         private string m_LatestStatusString = "";
         private int[] m_CellData = new int[0];
+        private int[] m_CellPassData = new int[0];
         private int m_Underflow = 0;
         private int m_Overflow = 0;
 
@@ -193,6 +195,14 @@ namespace StatisticalAnalysisData
         }
 
         /// <summary>
+        /// The passed samples in cell k at the last RebuildCellData; 0 for a cell not counted.
+        /// </summary>
+        public int get_CellPassData(int k)
+        {
+            return (k >= 0 && k < m_CellPassData.Length) ? m_CellPassData[k] : 0;
+        }
+
+        /// <summary>
         /// The k-th value in the order measured, for k from 0 to SampleCount - 1.
         /// </summary>
         public double get_MeasuredValue(int k)
@@ -210,6 +220,7 @@ namespace StatisticalAnalysisData
             m_LimitLower = limit_lower;
             m_LimitUpper = limit_upper;
             m_MeasuredValues.Add(measured_value);
+            m_PassFlags.Add(is_pass);
             if (is_pass) m_PassCount++;
             m_LatestJudgeString = is_pass ? JUDGE_PASS : JUDGE_FAIL;
             m_LatestStatusString = status;
@@ -223,10 +234,12 @@ namespace StatisticalAnalysisData
         {
             int cell_count = histogram.CellCount;
             m_CellData = new int[cell_count];
+            m_CellPassData = new int[cell_count];
             m_Underflow = 0;
             m_Overflow = 0;
-            foreach (double value in m_MeasuredValues)
+            for (int i = 0; i < m_MeasuredValues.Count; i++)
             {
+                double value = m_MeasuredValues[i];
                 if (value < histogram.MinimumX)
                 {
                     m_Underflow++;
@@ -237,8 +250,9 @@ namespace StatisticalAnalysisData
                 }
                 else
                 {
-                    int k = (int)Math.Floor((value - histogram.MinimumX) / histogram.CellWidth);
-                    m_CellData[Math.Min(k, cell_count - 1)]++;
+                    int k = Math.Min((int)Math.Floor((value - histogram.MinimumX) / histogram.CellWidth), cell_count - 1);
+                    m_CellData[k]++;
+                    if (m_PassFlags[i]) m_CellPassData[k]++;
                 }
             }
         }
@@ -249,6 +263,7 @@ namespace StatisticalAnalysisData
         internal void SumCells(List<TestData> data_list, int cell_count)
         {
             m_CellData = new int[cell_count];
+            m_CellPassData = new int[cell_count];
             m_Underflow = 0;
             m_Overflow = 0;
             foreach (TestData data in data_list)
@@ -256,6 +271,7 @@ namespace StatisticalAnalysisData
                 for (int k = 0; k < cell_count; k++)
                 {
                     m_CellData[k] += data.m_CellData[k];
+                    m_CellPassData[k] += data.m_CellPassData[k];
                 }
                 m_Underflow += data.m_Underflow;
                 m_Overflow += data.m_Overflow;

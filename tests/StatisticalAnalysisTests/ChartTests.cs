@@ -32,6 +32,9 @@ namespace StatisticalAnalysisTests
                 Panel panel = TestHost.Find<Panel>(image, "panelStatisticalData");
                 Assert.Equal(new Size(300 + panel.Width, System.Math.Max(200, panel.Height)), image.Size);
                 Assert.Equal(new Point(300, 0), panel.Location);
+                image.DrawAll(null, TestDataCollection.DUT_NO_TOTAL, items);
+                Assert.Equal("----", TestHost.Find<Label>(image, "labelSamplesValue").Text);
+                image.DrawAll(items[0], TestDataCollection.DUT_NO_TOTAL, items);
 
                 StatisticalAnalysisChartHistogram chart = null;
                 foreach (Control control in image.Controls)

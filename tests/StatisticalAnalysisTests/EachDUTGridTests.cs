@@ -71,6 +71,38 @@ namespace StatisticalAnalysisTests
             }
         }
 
+        [Fact]
+        public void RedrawDropsTheRowsOfItemsWithoutDataAndFindAndCopyPassEmptyCells()
+        {
+            TestItemCollection items = TestHost.BuildItems();
+            bool[] has_data = { true, true, true };
+            EachDUTGrid grid = new EachDUTGrid();
+            grid.RequestTestData += delegate (object sender, RequestTestDataEventArgs e)
+            {
+                e.ItemData = has_data[e.ItemNo] ? items[e.ItemNo] : null;
+                e.DUTNo = TestDataCollection.DUT_NO_TOTAL;
+            };
+            using (Form form = TestHost.Show(grid))
+            {
+                DataGridView value_view = TestHost.Find<DataGridView>(grid, "dataGridViewValue");
+                grid.SetItemNumbers(items, new int[] { 2, 0, 1 });
+                grid.Draw();
+                Assert.Equal(3, value_view.RowCount);
+                has_data[1] = false;
+                grid.Draw();
+                Assert.Equal(2, value_view.RowCount);
+                Assert.Equal("VDD(VDD_Site3)", value_view.Rows[1].Cells[0].Value);
+
+                // FREQ was not measured on DUT3, so its DUT3 cell in the value grid stays empty.
+                Assert.True(grid.FindNext("VDD(", true, true));
+                Assert.Equal(1, value_view.CurrentCell.RowIndex);
+                Assert.False(grid.FindNext("nothing", false, false));
+                grid.CopyToClipboard();
+                string[] lines = Clipboard.GetText().Split(new string[] { "\r\n" }, System.StringSplitOptions.None);
+                Assert.Equal("FREQ(FREQ_Site2)\tV\t" + 20.0.ToString("E") + "\t" + 10.0.ToString("E") + "\tPass\tPass\t", lines[2 + 15 + 3]);
+            }
+        }
+
         private static string[] Headers(DataGridView view)
         {
             string[] headers = new string[view.ColumnCount];

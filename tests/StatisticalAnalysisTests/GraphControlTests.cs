@@ -68,6 +68,34 @@ namespace StatisticalAnalysisTests
             }
         }
 
+        [Fact]
+        public void FindStepsOnFromTheItemItScrolledToAndSelectAllNeedsNoDrawnCharts()
+        {
+            TestItemCollection items = TestHost.BuildItems();
+            items.Add(TestHost.BuildItem("IDD2", "T4", 0.0, 10.0, new double[,] { { 1, 5.0 } }));
+            GraphControl graph = new GraphControl();
+            graph.RowCount = 1;
+            graph.RequestTestData += TestHost.Handler(items);
+            using (Form form = TestHost.Show(graph))
+            {
+                graph.SetItemNumbers(items, TestHost.AllNumbers(items));
+                graph.SelectAll();
+                Assert.Equal(new bool[] { true, true, true, true }, TestHost.Flags(items, item => item.GraphData.Selected));
+                graph.DrawAll();
+                graph.ColumnCount = 3;
+                graph.DeselectAll();
+                Assert.Equal(new bool[] { false, false, false, false }, TestHost.Flags(items, item => item.GraphData.Selected));
+
+                graph.ColumnCount = 2;
+                graph.DrawAll();
+                Assert.True(graph.FindNext("IDD", true, true));
+                Assert.Equal(1, graph.CurrentItemNo);
+                Assert.True(graph.FindNext("IDD", true, true));
+                Assert.Equal(3, graph.CurrentItemNo);
+                Assert.False(graph.FindNext("IDD", true, true));
+            }
+        }
+
         private static List<StatisticalAnalysisChartGraph> Charts(Control graph)
         {
             List<StatisticalAnalysisChartGraph> charts = new List<StatisticalAnalysisChartGraph>();

@@ -29,13 +29,23 @@ namespace StatisticalAnalysisTests
                 Assert.Equal("3", TestHost.Find<TextBox>(histogram, "textBoxNumofCells").Text);
                 DataGridView cells = TestHost.Find<DataGridView>(histogram, "dgvCellInformation");
                 Assert.Equal(3, cells.RowCount);
-                Assert.Equal(new object[] { 1, 2, (200.0 / 6).ToString("F2"), 4, 0.5.ToString("F2"), 1.5.ToString("F2") }, Row(cells, 0));
+                Assert.Equal(new object[] { 1, 2, (200.0 / 6).ToString("F2"), 1, 0.5.ToString("F2"), 1.5.ToString("F2") }, Row(cells, 0));
                 Assert.Equal(3, cells.Rows[2].Cells[1].Value);
+                Assert.Equal(2, cells.Rows[2].Cells[3].Value);
+
+                // The current cell on a row that the next item has no more stays inside the table.
+                histogram.DrawAll(2);
+                cells.CurrentCell = cells.Rows[9].Cells[1];
+                histogram.DrawAll(0);
+                Assert.Equal(3, cells.RowCount);
 
                 histogram.DrawAll(1);
                 Assert.False(histogram.Visible);
                 Assert.Equal("----", TestHost.Find<Label>(histogram, "labelSamplesValue").Text);
                 Assert.Equal(0, cells.RowCount);
+
+                histogram.SetItemNumbers(items, new int[0]);
+                histogram.SelectAll();
             }
         }
 
