@@ -489,17 +489,17 @@ namespace StatisticalAnalysisCommon
         /// </summary>
         private void RefreshSelection()
         {
-            int column_count = m_ColumnCount;
-            int row_count = m_RowCount;
-            int max_count = column_count * row_count;
-            int[] numbers = m_ItemNumbers;
-            // Callers must make sure m_ItemNumbers is not null.
             if (!m_IsInitialized)
             {
                 // No charts are built for the current size yet. The next DrawAll builds them and
                 // draws each item's selection.
                 return;
             }
+            int column_count = m_ColumnCount;
+            int row_count = m_RowCount;
+            int max_count = column_count * row_count;
+            int[] numbers = m_ItemNumbers;
+            // Callers must make sure m_ItemNumbers is not null.
             int count = numbers.Length;
             int start = m_BaseItemIndex;
             for (int column = 0; column < max_count; ++column)

@@ -33,7 +33,7 @@ namespace StatisticalAnalysisTests
                 Assert.Equal(3, cells.Rows[2].Cells[1].Value);
                 Assert.Equal(2, cells.Rows[2].Cells[3].Value);
 
-                // The current cell on a row that the next item has no more stays inside the table.
+                // A current cell on a row that the next item's table lacks is not restored.
                 histogram.DrawAll(2);
                 cells.CurrentCell = cells.Rows[9].Cells[1];
                 histogram.DrawAll(0);
