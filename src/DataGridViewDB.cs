@@ -2,7 +2,6 @@ using System.Reflection;
 using System.Windows.Forms;
 
 using System.Runtime.ExceptionServices;
-using System.Runtime.InteropServices;
 using System.Security;
 using System.Security.Permissions;
 
@@ -36,9 +35,9 @@ public class DataGridViewDB : DataGridView
     /// Releases the resources used by the grid.
     /// </summary>
     [HandleProcessCorruptedStateExceptions]
-    protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool e)
+    protected override void Dispose(bool disposing)
     {
-        if (e)
+        if (disposing)
         {
             try
             {
@@ -52,13 +51,10 @@ public class DataGridViewDB : DataGridView
             }
         }
 
-        // This is reached only when e is false, so the base releases unmanaged resources alone.
+        // This is reached only when disposing is false, so the base releases unmanaged resources
+        // alone.
         base.Dispose(false);
 
     }// end Dispose
-
-    private void ha()
-    {
-    }
 
 }//  end DataGridViewDB

@@ -32,16 +32,16 @@ namespace StatisticalAnalysisCommon
             m_ContextMenuItemNo = 0;
             // The flag is set only after the designer setup succeeds; if it throws, the finally
             // block disposes the partly built control before the exception propagates.
-            bool e = false;
+            bool initialized = false;
             try
             {
                 InitializeComponent();
                 DoubleBuffered = true;
-                e = true;
+                initialized = true;
             }
             finally
             {
-                if (!e)
+                if (!initialized)
                 {
                     base.Dispose(true);
                 }

@@ -159,7 +159,7 @@ namespace StatisticalAnalysisCommon
             this.m_CellNameIndex = new Hashtable();
             // The flag stays false if any step below throws. In that case the finally block
             // disposes the partly built control instead of leaking its child controls.
-            bool flag = false;
+            bool initialized = false;
             try
             {
                 this.InitializeComponent();
@@ -196,11 +196,11 @@ namespace StatisticalAnalysisCommon
                 this.m_CellNameIndex.Add(this.columnPass.Name, CICellNo.CellPass);
                 this.m_CellNameIndex.Add(this.columnStart.Name, CICellNo.CellStart);
                 this.m_CellNameIndex.Add(this.columnEnd.Name, CICellNo.CellEnd);
-                flag = true;
+                initialized = true;
             }
             finally
             {
-                if (!flag)
+                if (!initialized)
                 {
                     base.Dispose(true);
                 }

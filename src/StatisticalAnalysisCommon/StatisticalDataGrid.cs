@@ -74,7 +74,7 @@ namespace StatisticalAnalysisCommon
         /// </summary>
         public StatisticalDataGrid()
         {
-            bool flag = false;
+            bool initialized = false;
             try
             {
                 InitializeComponent();
@@ -100,11 +100,11 @@ namespace StatisticalAnalysisCommon
                 m_CellNameIndex.Add(columnCp.Name, ItemCellNo.CellCp);
                 m_CellNameIndex.Add(columnCpk.Name, ItemCellNo.CellCpk);
 
-                flag = true;
+                initialized = true;
             }
             finally
             {
-                if (!flag)
+                if (!initialized)
                     base.Dispose(true);
             }
         }
