@@ -961,24 +961,24 @@ namespace StatisticalAnalysisCommon
         }
 
         [SpecialName]
-        protected void raise_RequestTestData(object value0, RequestTestDataEventArgs value1)
+        protected void raise_RequestTestData(object sender, RequestTestDataEventArgs e)
         {
             // The handler is copied to a local first, so an unsubscribe between the null check and
             // the call cannot leave a null to invoke.
             RequestTestDataEventHandler handler = this.m_RequestTestDataHandler;
             if (handler != null)
             {
-                handler(value0, value1);
+                handler(sender, e);
             }
         }
 
         [SpecialName]
-        protected void raise_SelectionChanged(object value0, EventArgs value1)
+        protected void raise_SelectionChanged(object sender, EventArgs e)
         {
             EventHandler handler = this.m_SelectionChangedHandler;
             if (handler != null)
             {
-                handler(value0, value1);
+                handler(sender, e);
             }
         }
 

@@ -238,9 +238,9 @@ namespace StatisticalAnalysisCommon
         public event GridItemSelectionEventHandler ItemSelect;
 
         [System.Runtime.CompilerServices.SpecialName]
-        protected void raise_ItemSelect(object value0, GridItemSelectionEventArgs value1)
+        protected void raise_ItemSelect(object sender, GridItemSelectionEventArgs e)
         {
-            if (ItemSelect != null) ItemSelect(value0, value1);
+            if (ItemSelect != null) ItemSelect(sender, e);
         }
 
         [System.ComponentModel.Description("Occurs when some items are deselected.")]
@@ -248,9 +248,9 @@ namespace StatisticalAnalysisCommon
         public event GridItemSelectionEventHandler ItemDeselect;
 
         [System.Runtime.CompilerServices.SpecialName]
-        protected void raise_ItemDeselect(object value0, GridItemSelectionEventArgs value1)
+        protected void raise_ItemDeselect(object sender, GridItemSelectionEventArgs e)
         {
-            if (ItemDeselect != null) ItemDeselect(value0, value1);
+            if (ItemDeselect != null) ItemDeselect(sender, e);
         }
 
         [System.ComponentModel.Description("Occurs when too many selections.")]
@@ -258,9 +258,9 @@ namespace StatisticalAnalysisCommon
         public event System.EventHandler ItemTooManySelections;
 
         [System.Runtime.CompilerServices.SpecialName]
-        protected void raise_ItemTooManySelections(object value0, System.EventArgs value1)
+        protected void raise_ItemTooManySelections(object sender, System.EventArgs e)
         {
-            if (ItemTooManySelections != null) ItemTooManySelections(value0, value1);
+            if (ItemTooManySelections != null) ItemTooManySelections(sender, e);
         }
 
         protected virtual void OnItemSelect(GridItemSelectionEventArgs e)
