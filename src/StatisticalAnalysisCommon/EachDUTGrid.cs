@@ -897,7 +897,7 @@ namespace StatisticalAnalysisCommon
             // When the search ignores case, both the search string and each cell text are
             // upper-cased before Contains is called. When it matches case, both are compared as
             // they are.
-            string find_str = is_match_case ? (string)find_what.Clone() : find_what.ToUpper();
+            string find_str = is_match_case ? find_what : find_what.ToUpper();
 
             // With no current cell there is no position to continue from, so the whole grid is
             // searched.

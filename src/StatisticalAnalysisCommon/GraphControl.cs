@@ -328,7 +328,7 @@ namespace StatisticalAnalysisCommon
         {
             // Without match case, both the pattern and the names are upper-cased, so the
             // comparison ignores case.
-            string find_text = is_match_case ? (string)find_what.Clone() : find_what.ToUpper();
+            string find_text = is_match_case ? find_what : find_what.ToUpper();
             int[] numbers = m_ItemNumbers;
             if (numbers != null)
             {

@@ -1145,7 +1145,7 @@ namespace StatisticalAnalysisCommon
             string key;
             if (is_match_case)
             {
-                key = (string) find_what.Clone();
+                key = find_what;
             }
             else
             {

@@ -386,7 +386,7 @@ namespace StatisticalAnalysisCommon
             string match_str;
 
             if (is_match_case)
-                match_str = (string)find_what.Clone();
+                match_str = find_what;
             else
                 match_str = find_what.ToUpper();
 
@@ -464,7 +464,7 @@ namespace StatisticalAnalysisCommon
             DataGridViewColumn dgv_column = dataGridView.SortedColumn;
 
             if (dgv_column != null)
-                column_name = (string)dgv_column.Name.Clone();
+                column_name = dgv_column.Name;
             else
                 column_name = "None";
             sort_order = dataGridView.SortOrder;
