@@ -110,7 +110,7 @@ namespace StatisticalAnalysisCommon
         ///<summary>判定結果がFailの時のセルスタイル</summary>
         DataGridViewCellStyle m_JudgeFailCellStyle = new DataGridViewCellStyle();
         ///<summary>アイテムグリッドの各行のセルスタイル</summary>
-        DataGridViewCellStyle[] m_ItemStyles = new DataGridViewCellStyle[15];//判定結果,測定値,上限値,下限値,単位,FailCount,Fail%,平均値,中央値,σ,Min,Max,Delta,Cp,Cpk
+        DataGridViewCellStyle[] m_ItemStyles = new DataGridViewCellStyle[GridRowKind.NUM_OF_KIND];//判定結果,測定値,上限値,下限値,単位,FailCount,Fail%,平均値,中央値,σ,Min,Max,Delta,Cp,Cpk
         ///<summary>バリューグリッドの各行のセルスタイル</summary>
         DataGridViewCellStyle[] m_ValueStyles = new DataGridViewCellStyle[12];//判定結果,測定値,FailCount,Fail%,平均値,中央値,σ,Min,Max,Delta,Cp,Cpk
 
@@ -139,38 +139,37 @@ namespace StatisticalAnalysisCommon
                 m_JudgeFailCellStyle.BackColor = Color.Red;
                 m_JudgeFailCellStyle.ForeColor = Color.White;
 
-                // The index order must match the GridRowKind constants, because styles are looked
-                // up by row index.
-                m_ItemStyles[0] = m_StrCellStyle; //判定結果
-                m_ItemStyles[1] = m_RealCellStyle; //測定値
-                m_ItemStyles[2] = m_RealCellStyle; //上限値
-                m_ItemStyles[3] = m_RealCellStyle; //下限値
-                m_ItemStyles[4] = m_StrCellStyle; //単位
-                m_ItemStyles[5] = m_IntCellStyle; //FailCount
-                m_ItemStyles[6] = m_RealCellStyle; //Fail%
-                m_ItemStyles[7] = m_RealCellStyle; //平均
-                m_ItemStyles[8] = m_RealCellStyle; //中央値
-                m_ItemStyles[9] = m_RealCellStyle; //σ
-                m_ItemStyles[10] = m_RealCellStyle; //Min
-                m_ItemStyles[11] = m_RealCellStyle; //Max
-                m_ItemStyles[12] = m_RealCellStyle; //Delta
-                m_ItemStyles[13] = m_RealCellStyle; //Cp
-                m_ItemStyles[14] = m_RealCellStyle; //Cpk
+                // Styles are looked up by row index, so each is stored at its GridRowKind row.
+                m_ItemStyles[GridRowKind.HANTEI] = m_StrCellStyle; //判定結果
+                m_ItemStyles[GridRowKind.SOKUTEI] = m_RealCellStyle; //測定値
+                m_ItemStyles[GridRowKind.UPPER] = m_RealCellStyle; //上限値
+                m_ItemStyles[GridRowKind.LOWER] = m_RealCellStyle; //下限値
+                m_ItemStyles[GridRowKind.UNIT] = m_StrCellStyle; //単位
+                m_ItemStyles[GridRowKind.FAILCOUNT] = m_IntCellStyle; //FailCount
+                m_ItemStyles[GridRowKind.FAILPERCENT] = m_RealCellStyle; //Fail%
+                m_ItemStyles[GridRowKind.MEAN] = m_RealCellStyle; //平均
+                m_ItemStyles[GridRowKind.MEDIAN] = m_RealCellStyle; //中央値
+                m_ItemStyles[GridRowKind.SIGMA] = m_RealCellStyle; //σ
+                m_ItemStyles[GridRowKind.MIN] = m_RealCellStyle; //Min
+                m_ItemStyles[GridRowKind.MAX] = m_RealCellStyle; //Max
+                m_ItemStyles[GridRowKind.DELTA] = m_RealCellStyle; //Delta
+                m_ItemStyles[GridRowKind.CP] = m_RealCellStyle; //Cp
+                m_ItemStyles[GridRowKind.CPK] = m_RealCellStyle; //Cpk
 
-                // The index order must match the GridValueRowKind constants and the
-                // comboBoxValueSelector items, because styles are looked up by the selector index.
-                m_ValueStyles[0] = m_StrCellStyle; //判定
-                m_ValueStyles[1] = m_RealCellStyle; //測定値
-                m_ValueStyles[2] = m_IntCellStyle; //FailCout
-                m_ValueStyles[3] = m_RealCellStyle; //Fail%
-                m_ValueStyles[4] = m_RealCellStyle; //平均値
-                m_ValueStyles[5] = m_RealCellStyle; //中央値
-                m_ValueStyles[6] = m_RealCellStyle; //σ
-                m_ValueStyles[7] = m_RealCellStyle; //Min
-                m_ValueStyles[8] = m_RealCellStyle; //Max
-                m_ValueStyles[9] = m_RealCellStyle; //Delta
-                m_ValueStyles[10] = m_RealCellStyle; //Cp
-                m_ValueStyles[11] = m_RealCellStyle; //Cpk
+                // Styles are looked up by the selector index, so the GridValueRowKind constants
+                // must follow the order of the comboBoxValueSelector items.
+                m_ValueStyles[GridValueRowKind.HANTEI] = m_StrCellStyle; //判定
+                m_ValueStyles[GridValueRowKind.SOKUTEI] = m_RealCellStyle; //測定値
+                m_ValueStyles[GridValueRowKind.FAILCOUNT] = m_IntCellStyle; //FailCout
+                m_ValueStyles[GridValueRowKind.FAILPERCENT] = m_RealCellStyle; //Fail%
+                m_ValueStyles[GridValueRowKind.MEAN] = m_RealCellStyle; //平均値
+                m_ValueStyles[GridValueRowKind.MEDIAN] = m_RealCellStyle; //中央値
+                m_ValueStyles[GridValueRowKind.SIGMA] = m_RealCellStyle; //σ
+                m_ValueStyles[GridValueRowKind.MIN] = m_RealCellStyle; //Min
+                m_ValueStyles[GridValueRowKind.MAX] = m_RealCellStyle; //Max
+                m_ValueStyles[GridValueRowKind.DELTA] = m_RealCellStyle; //Delta
+                m_ValueStyles[GridValueRowKind.CP] = m_RealCellStyle; //Cp
+                m_ValueStyles[GridValueRowKind.CPK] = m_RealCellStyle; //Cpk
             }
             catch
             {

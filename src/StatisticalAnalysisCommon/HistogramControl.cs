@@ -942,7 +942,7 @@ namespace StatisticalAnalysisCommon
             {
                 // int.MinValue means no item list is set. Callers treat any negative item number
                 // as "no item".
-                int minValue = -2147483648;
+                int minValue = int.MinValue;
                 int[] numArray = this.m_ItemNumbers;
                 if (numArray != null)
                 {
@@ -1426,17 +1426,17 @@ namespace StatisticalAnalysisCommon
                     DataGridViewRow row = this.dgvCellInformation.Rows[k];
                     // The cell number shown to the user is 1-based, while the data index k is
                     // 0-based.
-                    row.Cells[0].Value = k + 1;
-                    row.Cells[1].Value = num7;
+                    row.Cells[(int)CICellNo.CellNo].Value = k + 1;
+                    row.Cells[(int)CICellNo.CellCount].Value = num7;
                     // Percent, Start and End are stored as ResultRealValue objects, not raw
                     // doubles. The SortCompare handler casts these columns back to
                     // ResultRealValue, so the stored type must stay the same.
-                    row.Cells[2].Value = new ResultRealValue(((double) num7) / ((double) num5) * 100.0);
-                    row.Cells[3].Value = item_data[dut_no].get_CellPassData(k);
+                    row.Cells[(int)CICellNo.CellPercent].Value = new ResultRealValue(((double) num7) / ((double) num5) * 100.0);
+                    row.Cells[(int)CICellNo.CellPass].Value = item_data[dut_no].get_CellPassData(k);
                     // Cell k spans boundary k to boundary k+1, so CellCount cells use CellCount+1
                     // boundaries.
-                    row.Cells[4].Value = new ResultRealValue(item_data.get_CellBoudary(k));
-                    row.Cells[5].Value = new ResultRealValue(item_data.get_CellBoudary(k + 1));
+                    row.Cells[(int)CICellNo.CellStart].Value = new ResultRealValue(item_data.get_CellBoudary(k));
+                    row.Cells[(int)CICellNo.CellEnd].Value = new ResultRealValue(item_data.get_CellBoudary(k + 1));
                 }
                 // Re-sorting happens after every row has been filled, so the saved order is
                 // applied to the new values.
@@ -1611,7 +1611,7 @@ namespace StatisticalAnalysisCommon
             int num3;
             // Mono sizes the split panels lazily: a layout first brings their sizes up to date.
             splitContainerV.PerformLayout();
-            int num = 0x7fffffff;
+            int num = int.MaxValue;
             int num2 = -1;
             foreach (Control control in splitContainerV.Panel2.Controls)
             {
@@ -1710,7 +1710,7 @@ namespace StatisticalAnalysisCommon
             }
             else
             {
-                minValue = -2147483648;
+                minValue = int.MinValue;
             }
             CheckBox box = (CheckBox) sender;
             // The Tag was set to a displayItemID in the constructor, and this handler serves all

@@ -568,7 +568,7 @@ namespace StatisticalAnalysisCommon
                 }
                 else
                 {
-                    index = (int)cells[0].Value - 1;
+                    index = (int)cells[(int)ItemCellNo.CellItemNo].Value - 1;
                 }
 
                 SetCellValue(i, index, items[index], dut_no);
@@ -768,9 +768,8 @@ namespace StatisticalAnalysisCommon
             foreach (DataGridViewRow row in rows)
             {
                 row.DefaultCellStyle.BackColor = row_bgcolor;
-                // Columns 0 and 1 are CellItemNo and CellItemSelected.
-                row.Cells[0].Style.BackColor = row_header_color;
-                row.Cells[1].Value = is_select;
+                row.Cells[(int)ItemCellNo.CellItemNo].Style.BackColor = row_header_color;
+                row.Cells[(int)ItemCellNo.CellItemSelected].Value = is_select;
             }
         }
 
