@@ -157,7 +157,7 @@ namespace StatisticalAnalysisCommon
             this.m_CurrentItemIndex = 0;
             this.m_ContextMenuItemNo = 0;
             this.m_CellNameIndex = new Hashtable();
-            // The flag stays false if any step below throws. In that case the finally block
+            // initialized stays false if any step below throws. In that case the finally block
             // disposes the partly built control instead of leaking its child controls.
             bool initialized = false;
             try
@@ -241,10 +241,9 @@ namespace StatisticalAnalysisCommon
 
         private void DisposeComponents()
         {
-            IDisposable disposable = this.components;
-            if (disposable != null)
+            if (this.components != null)
             {
-                disposable.Dispose();
+                this.components.Dispose();
             }
         }
 
@@ -942,13 +941,12 @@ namespace StatisticalAnalysisCommon
             {
                 // int.MinValue means no item list is set. Callers treat any negative item number
                 // as "no item".
-                int minValue = int.MinValue;
-                int[] numArray = this.m_ItemNumbers;
-                if (numArray != null)
+                int itemNo = int.MinValue;
+                if (this.m_ItemNumbers != null)
                 {
-                    minValue = numArray[this.m_CurrentItemIndex];
+                    itemNo = this.m_ItemNumbers[this.m_CurrentItemIndex];
                 }
-                return minValue;
+                return itemNo;
             }
         }
 
@@ -1046,12 +1044,11 @@ namespace StatisticalAnalysisCommon
         public void DrawAll(int item_no)
         {
             int index;
-            int[] numArray = this.m_ItemNumbers;
-            if (numArray != null)
+            if (this.m_ItemNumbers != null)
             {
                 // An item number that is not in the list leaves the current index unchanged, and
                 // the current item is redrawn.
-                index = Array.IndexOf<int>(numArray, item_no);
+                index = Array.IndexOf<int>(this.m_ItemNumbers, item_no);
                 if (index >= 0)
                 {
                     this.m_CurrentItemIndex = index;
@@ -1072,14 +1069,13 @@ namespace StatisticalAnalysisCommon
         public void DrawAll()
         {
             TestDataCollection itemData;
-            int[] numArray = this.m_ItemNumbers;
-            if (numArray == null)
+            if (this.m_ItemNumbers == null)
             {
                 this.DrawNone();
             }
             else
             {
-                int itemNo = numArray[this.m_CurrentItemIndex];
+                int itemNo = this.m_ItemNumbers[this.m_CurrentItemIndex];
                 RequestTestDataEventArgs e = new RequestTestDataEventArgs(itemNo);
                 this.OnRequestTestData(e);
                 itemData = e.ItemData;
@@ -1153,29 +1149,27 @@ namespace StatisticalAnalysisCommon
                 // upper-cased before Contains is called.
                 key = find_what.ToUpper();
             }
-            int[] numArray = this.m_ItemNumbers;
-            if (numArray != null)
+            if (this.m_ItemNumbers != null)
             {
                 if (is_direction_down)
                 {
-                    int num2 = numArray.Length - 1;
-                    for (int num = this.m_CurrentItemIndex + 1; num <= num2; num++)
+                    for (int index = this.m_CurrentItemIndex + 1; index < this.m_ItemNumbers.Length; index++)
                     {
-                        RequestTestDataEventArgs e = new RequestTestDataEventArgs(this.m_ItemNumbers[num]);
+                        RequestTestDataEventArgs e = new RequestTestDataEventArgs(this.m_ItemNumbers[index]);
                         this.OnRequestTestData(e);
                         if (e.ItemData != null)
                         {
                             // The text searched is the DUT's test instance name joined directly to
                             // the test item name. A key can therefore match across the point where
                             // the two names join.
-                            string str2 = e.ItemData[e.DUTNo].TestInstanceName + e.ItemData.TestItemName;
+                            string text = e.ItemData[e.DUTNo].TestInstanceName + e.ItemData.TestItemName;
                             if (!is_match_case)
                             {
-                                str2 = str2.ToUpper();
+                                text = text.ToUpper();
                             }
-                            if (str2.Contains(key))
+                            if (text.Contains(key))
                             {
-                                this.DrawAll(this.m_ItemNumbers[num]);
+                                this.DrawAll(this.m_ItemNumbers[index]);
                                 return true;
                             }
                         }
@@ -1183,20 +1177,20 @@ namespace StatisticalAnalysisCommon
                 }
                 else
                 {
-                    for (int num3 = this.m_CurrentItemIndex - 1; num3 >= 0; num3--)
+                    for (int index = this.m_CurrentItemIndex - 1; index >= 0; index--)
                     {
-                        RequestTestDataEventArgs args2 = new RequestTestDataEventArgs(this.m_ItemNumbers[num3]);
-                        this.OnRequestTestData(args2);
-                        if (args2.ItemData != null)
+                        RequestTestDataEventArgs e = new RequestTestDataEventArgs(this.m_ItemNumbers[index]);
+                        this.OnRequestTestData(e);
+                        if (e.ItemData != null)
                         {
-                            string str3 = args2.ItemData[args2.DUTNo].TestInstanceName + args2.ItemData.TestItemName;
+                            string text = e.ItemData[e.DUTNo].TestInstanceName + e.ItemData.TestItemName;
                             if (!is_match_case)
                             {
-                                str3 = str3.ToUpper();
+                                text = text.ToUpper();
                             }
-                            if (str3.Contains(key))
+                            if (text.Contains(key))
                             {
-                                this.DrawAll(this.m_ItemNumbers[num3]);
+                                this.DrawAll(this.m_ItemNumbers[index]);
                                 return true;
                             }
                         }
@@ -1266,10 +1260,8 @@ namespace StatisticalAnalysisCommon
                 // 90 %.
                 if (item_data[dut_no].SampleCount > 0)
                 {
-                    double num = item_data[dut_no].PassCount;
-                    this.labelPassRatio.Text = ResultRealValue.GetString((num / ((double) item_data[dut_no].SampleCount)) * 100.0) + " %";
-                    double num2 = item_data[dut_no].FailCount;
-                    this.labelFailRatio.Text = ResultRealValue.GetString((num2 / ((double) item_data[dut_no].SampleCount)) * 100.0) + " %";
+                    this.labelPassRatio.Text = ResultRealValue.GetString(((double) item_data[dut_no].PassCount) / item_data[dut_no].SampleCount * 100.0) + " %";
+                    this.labelFailRatio.Text = ResultRealValue.GetString(((double) item_data[dut_no].FailCount) / item_data[dut_no].SampleCount * 100.0) + " %";
                 }
                 else
                 {
@@ -1332,10 +1324,10 @@ namespace StatisticalAnalysisCommon
                 this.groupBoxXAxis.Enabled = true;
                 // The minimum and maximum boxes are editable only in Manual X-scale mode. Their
                 // Leave handlers check ReadOnly and skip the update otherwise.
-                bool flag = item_data.HistogramData.ScaleModeX != HistogramScaleModeX.Manual;
-                this.textBoxMinimum.ReadOnly = flag;
+                bool readOnly = item_data.HistogramData.ScaleModeX != HistogramScaleModeX.Manual;
+                this.textBoxMinimum.ReadOnly = readOnly;
                 this.textBoxMinimum.Text = ResultRealValue.GetString(item_data.HistogramData.MinimumX);
-                this.textBoxMaximum.ReadOnly = flag;
+                this.textBoxMaximum.ReadOnly = readOnly;
                 this.textBoxMaximum.Text = ResultRealValue.GetString(item_data.HistogramData.MaximumX);
                 this.textBoxCellWidth.Text = ResultRealValue.GetString(item_data.HistogramData.CellWidth);
                 this.textBoxNumofCells.Text = ResultIntegerValue.GetString(item_data.HistogramData.CellCount);
@@ -1399,18 +1391,18 @@ namespace StatisticalAnalysisCommon
                 int columnIndex = (this.dgvCellInformation.CurrentRow != null) ? this.dgvCellInformation.CurrentCell.ColumnIndex : -1;
                 int rowIndex = (this.dgvCellInformation.CurrentRow != null) ? this.dgvCellInformation.CurrentCell.RowIndex : -1;
                 int cellCount = item_data.HistogramData.CellCount;
-                int num3 = this.dgvCellInformation.RowCount;
+                int rowCount = this.dgvCellInformation.RowCount;
                 // The row count is made to match the cell count exactly. Existing rows are reused
                 // and filled in place rather than rebuilt.
-                if (num3 < cellCount)
+                if (rowCount < cellCount)
                 {
-                    this.dgvCellInformation.Rows.Add(cellCount - num3);
+                    this.dgvCellInformation.Rows.Add(cellCount - rowCount);
                 }
                 else
                 {
                     // Rows are removed from the end downwards so that the indexes still to be
                     // visited do not shift.
-                    for (int j = num3 - 1; j >= cellCount; j--)
+                    for (int j = rowCount - 1; j >= cellCount; j--)
                     {
                         this.dgvCellInformation.Rows.Remove(this.dgvCellInformation.Rows[j]);
                     }
@@ -1419,19 +1411,19 @@ namespace StatisticalAnalysisCommon
                 // underflow. Each cell's percentage is taken against this count, not the total.
                 // For example, 100 samples with 3 overflow and 2 underflow give 95, so a cell
                 // holding 19 samples shows 20.00 %.
-                int num5 = ((item_data[dut_no].SampleCount - item_data[dut_no].Overflow) - item_data[dut_no].Underflow);
+                int inRangeCount = ((item_data[dut_no].SampleCount - item_data[dut_no].Overflow) - item_data[dut_no].Underflow);
                 for (int k = 0; k < cellCount; k++)
                 {
-                    int num7 = item_data[dut_no].get_CellData(k);
+                    int count = item_data[dut_no].get_CellData(k);
                     DataGridViewRow row = this.dgvCellInformation.Rows[k];
                     // The cell number shown to the user is 1-based, while the data index k is
                     // 0-based.
                     row.Cells[(int)CICellNo.CellNo].Value = k + 1;
-                    row.Cells[(int)CICellNo.CellCount].Value = num7;
+                    row.Cells[(int)CICellNo.CellCount].Value = count;
                     // Percent, Start and End are stored as ResultRealValue objects, not raw
                     // doubles. The SortCompare handler casts these columns back to
                     // ResultRealValue, so the stored type must stay the same.
-                    row.Cells[(int)CICellNo.CellPercent].Value = new ResultRealValue(((double) num7) / ((double) num5) * 100.0);
+                    row.Cells[(int)CICellNo.CellPercent].Value = new ResultRealValue(((double) count) / inRangeCount * 100.0);
                     row.Cells[(int)CICellNo.CellPass].Value = item_data[dut_no].get_CellPassData(k);
                     // Cell k spans boundary k to boundary k+1, so CellCount cells use CellCount+1
                     // boundaries.
@@ -1468,14 +1460,13 @@ namespace StatisticalAnalysisCommon
         /// </summary>
         private void SelectAllItems(bool select)
         {
-            int[] numArray = this.m_ItemNumbers;
-            if (numArray == null)
+            if (this.m_ItemNumbers == null)
             {
                 return;
             }
-            for (int i = 0; i < numArray.Length; i++)
+            for (int i = 0; i < this.m_ItemNumbers.Length; i++)
             {
-                int itemNo = numArray[i];
+                int itemNo = this.m_ItemNumbers[i];
                 RequestTestDataEventArgs e = new RequestTestDataEventArgs(itemNo);
                 this.OnRequestTestData(e);
                 if (e.ItemData != null)
@@ -1492,10 +1483,9 @@ namespace StatisticalAnalysisCommon
 
         private void ChangeHistogramData(histogramControlID id)
         {
-            int[] numArray = this.m_ItemNumbers;
-            if (numArray != null)
+            if (this.m_ItemNumbers != null)
             {
-                int itemNo = numArray[this.m_CurrentItemIndex];
+                int itemNo = this.m_ItemNumbers[this.m_CurrentItemIndex];
                 if (itemNo >= 0)
                 {
                     TextBox textBox = null;
@@ -1512,75 +1502,65 @@ namespace StatisticalAnalysisCommon
                         {
                             case histogramControlID.XAxisMinimum:
                             {
-                                TextBox box1 = this.textBoxMinimum;
-                                textBox = box1;
-                                double num = Convert.ToDouble(box1.Text);
-                                def.ManualMinimumX = num;
+                                textBox = this.textBoxMinimum;
+                                def.ManualMinimumX = Convert.ToDouble(textBox.Text);
                                 itemData.HistogramData.Apply(def);
                                 break;
                             }
                             case histogramControlID.XAxisMaximum:
                             {
-                                TextBox box2 = this.textBoxMaximum;
-                                textBox = box2;
-                                double num2 = Convert.ToDouble(box2.Text);
-                                def.ManualMaximumX = num2;
+                                textBox = this.textBoxMaximum;
+                                def.ManualMaximumX = Convert.ToDouble(textBox.Text);
                                 itemData.HistogramData.Apply(def);
                                 break;
                             }
                             case histogramControlID.XAxisCellWidth:
                             {
-                                TextBox box3 = this.textBoxCellWidth;
-                                textBox = box3;
-                                double num3 = Convert.ToDouble(box3.Text);
+                                textBox = this.textBoxCellWidth;
+                                double cellWidth = Convert.ToDouble(textBox.Text);
                                 // Invalid input is thrown as an exception so that it shares the
                                 // catch path with parse failures. That path shows the box's Tag in
                                 // a message and selects the box's text for retyping.
-                                if (num3 <= 0.0)
+                                if (cellWidth <= 0.0)
                                 {
                                     throw new Exception();
                                 }
-                                itemData.HistogramData.SetCellWidthForce(num3);
+                                itemData.HistogramData.SetCellWidthForce(cellWidth);
                                 break;
                             }
                             case histogramControlID.XAxisNumofCells:
                             {
-                                TextBox box4 = this.textBoxNumofCells;
-                                textBox = box4;
-                                int num4 = Convert.ToInt32(box4.Text);
+                                textBox = this.textBoxNumofCells;
+                                int cellCount = Convert.ToInt32(textBox.Text);
                                 // The number of cells must lie within HistogramData's inclusive
                                 // limits NUMBER_OF_CELLS_MIN to NUMBER_OF_CELLS_MAX.
-                                if ((num4 < HistogramData.NUMBER_OF_CELLS_MIN) || (num4 > HistogramData.NUMBER_OF_CELLS_MAX))
+                                if ((cellCount < HistogramData.NUMBER_OF_CELLS_MIN) || (cellCount > HistogramData.NUMBER_OF_CELLS_MAX))
                                 {
                                     throw new Exception();
                                 }
-                                itemData.HistogramData.SetCellCountForce(num4);
+                                itemData.HistogramData.SetCellCountForce(cellCount);
                                 break;
                             }
                             case histogramControlID.Style:
                             {
-                                int selectedIndex = this.comboBoxStyle.SelectedIndex;
-                                itemData.HistogramData.Style = (HistogramStyle) selectedIndex;
+                                itemData.HistogramData.Style = (HistogramStyle) this.comboBoxStyle.SelectedIndex;
                                 break;
                             }
                             case histogramControlID.IdealSigma:
                             {
-                                TextBox box5 = this.textBoxIdealSigma;
-                                textBox = box5;
-                                double num5 = Convert.ToDouble(box5.Text);
-                                if (num5 <= 0.0)
+                                textBox = this.textBoxIdealSigma;
+                                double sigma = Convert.ToDouble(textBox.Text);
+                                if (sigma <= 0.0)
                                 {
                                     throw new Exception();
                                 }
-                                itemData.HistogramData.SigmaIdeal = num5;
+                                itemData.HistogramData.SigmaIdeal = sigma;
                                 break;
                             }
                             case histogramControlID.IdealCenter:
                             {
-                                TextBox box6 = this.textBoxIdealCenter;
-                                textBox = box6;
-                                double num6 = Convert.ToDouble(box6.Text);
-                                itemData.HistogramData.CenterIdeal = num6;
+                                textBox = this.textBoxIdealCenter;
+                                itemData.HistogramData.CenterIdeal = Convert.ToDouble(textBox.Text);
                                 break;
                             }
                         }
@@ -1589,13 +1569,12 @@ namespace StatisticalAnalysisCommon
                     }
                     catch (Exception)
                     {
-                        TextBox box7 = textBox;
                         MessageBox.Show(
-                            string.Format("Invalid value specified({0}).", (string)box7.Tag),
+                            string.Format("Invalid value specified({0}).", textBox.Tag),
                             "Statistical Analysis Tool",
                             MessageBoxButtons.OK,
                             MessageBoxIcon.Exclamation);
-                        box7.SelectAll();
+                        textBox.SelectAll();
                     }
                 }
             }
@@ -1608,26 +1587,24 @@ namespace StatisticalAnalysisCommon
         /// </summary>
         private void HistogramControl_Load(object sender, EventArgs e)
         {
-            int num3;
             // Mono sizes the split panels lazily: a layout first brings their sizes up to date.
             splitContainerV.PerformLayout();
-            int num = int.MaxValue;
-            int num2 = -1;
+            int top = int.MaxValue;
+            int bottom = -1;
             foreach (Control control in splitContainerV.Panel2.Controls)
             {
-                num3 = control.Top;
-                int num4 = control.Top + control.Height;
-                if (num3 < num)
+                int controlBottom = control.Top + control.Height;
+                if (control.Top < top)
                 {
-                    num = num3;
+                    top = control.Top;
                 }
-                if (num4 > num2)
+                if (controlBottom > bottom)
                 {
-                    num2 = num4;
+                    bottom = controlBottom;
                 }
             }
-            int num5 = (num2 + num) - splitContainerV.Panel2.ClientSize.Height;
-            int distance = splitContainerV.SplitterDistance - num5;
+            int excess = (bottom + top) - splitContainerV.Panel2.ClientSize.Height;
+            int distance = splitContainerV.SplitterDistance - excess;
             // The splitter is moved only when the result stays positive, so the chart panel never
             // collapses.
             if (distance > 0)
@@ -1658,10 +1635,9 @@ namespace StatisticalAnalysisCommon
             // SelectionChanged event is raised at the end.
             if (e.Exclusive)
             {
-                int[] numArray = this.m_ItemNumbers;
-                for (int i = 0; i < numArray.Length; i++)
+                for (int i = 0; i < this.m_ItemNumbers.Length; i++)
                 {
-                    int itemNo = numArray[i];
+                    int itemNo = this.m_ItemNumbers[i];
                     RequestTestDataEventArgs args = new RequestTestDataEventArgs(itemNo);
                     this.OnRequestTestData(args);
                     if (args.ItemData != null)
@@ -1680,13 +1656,13 @@ namespace StatisticalAnalysisCommon
             }
             else
             {
-                RequestTestDataEventArgs args2 = new RequestTestDataEventArgs(e.ItemNo);
-                this.OnRequestTestData(args2);
-                if (args2.ItemData != null)
+                RequestTestDataEventArgs args = new RequestTestDataEventArgs(e.ItemNo);
+                this.OnRequestTestData(args);
+                if (args.ItemData != null)
                 {
-                    bool flag = !args2.ItemData.HistogramData.Selected;
-                    args2.ItemData.HistogramData.Selected = flag;
-                    this.statisticalAnalysisChartHistogram.RefreshSelection(flag);
+                    bool selected = !args.ItemData.HistogramData.Selected;
+                    args.ItemData.HistogramData.Selected = selected;
+                    this.statisticalAnalysisChartHistogram.RefreshSelection(selected);
                 }
             }
             this.OnSelectionChanged(new EventArgs());
@@ -1702,27 +1678,26 @@ namespace StatisticalAnalysisCommon
         private void checkBoxDisplayItem_CheckedChanged(object sender, EventArgs e)
         {
             TestDataCollection itemData;
-            int minValue;
-            int[] numArray = this.m_ItemNumbers;
-            if (numArray != null)
+            int itemNo;
+            if (this.m_ItemNumbers != null)
             {
-                minValue = numArray[this.m_CurrentItemIndex];
+                itemNo = this.m_ItemNumbers[this.m_CurrentItemIndex];
             }
             else
             {
-                minValue = int.MinValue;
+                itemNo = int.MinValue;
             }
             CheckBox box = (CheckBox) sender;
             // The Tag was set to a displayItemID in the constructor, and this handler serves all
             // ten check boxes.
             displayItemID tag = (displayItemID) box.Tag;
-            bool flag = box.Checked;
+            bool show = box.Checked;
             // Nothing happens when no item list is set, which is marked by int.MinValue.
-            if (minValue >= 0)
+            if (itemNo >= 0)
             {
-                RequestTestDataEventArgs e2 = new RequestTestDataEventArgs(minValue);
-                this.OnRequestTestData(e2);
-                itemData = e2.ItemData;
+                RequestTestDataEventArgs args = new RequestTestDataEventArgs(itemNo);
+                this.OnRequestTestData(args);
+                itemData = args.ItemData;
                 if (itemData == null)
                 {
                     return;
@@ -1731,48 +1706,48 @@ namespace StatisticalAnalysisCommon
                 switch (tag)
                 {
                     case displayItemID.ItemMean:
-                        histogramData.ShowMean = flag;
+                        histogramData.ShowMean = show;
                         break;
 
                     case displayItemID.ItemLimitLine:
-                        histogramData.ShowLimitLine = flag;
+                        histogramData.ShowLimitLine = show;
                         break;
 
                     case displayItemID.ItemGaussCurveReal:
-                        histogramData.ShowGaussCurveReal = flag;
+                        histogramData.ShowGaussCurveReal = show;
                         break;
 
                     case displayItemID.ItemSigmaReal:
-                        histogramData.ShowSigmaReal = flag;
+                        histogramData.ShowSigmaReal = show;
                         break;
 
                     case displayItemID.Item2SigmaReal:
-                        histogramData.Show2SigmaReal = flag;
+                        histogramData.Show2SigmaReal = show;
                         break;
 
                     case displayItemID.Item3SigmaReal:
-                        histogramData.Show3SigmaReal = flag;
+                        histogramData.Show3SigmaReal = show;
                         break;
 
                     case displayItemID.ItemGaussCurveIdeal:
-                        histogramData.ShowGaussCurveIdeal = flag;
+                        histogramData.ShowGaussCurveIdeal = show;
                         break;
 
                     case displayItemID.ItemSigmaIdeal:
-                        histogramData.ShowSigmaIdeal = flag;
+                        histogramData.ShowSigmaIdeal = show;
                         break;
 
                     case displayItemID.Item2SigmaIdeal:
-                        histogramData.Show2SigmaIdeal = flag;
+                        histogramData.Show2SigmaIdeal = show;
                         break;
 
                     case displayItemID.Item3SigmaIdeal:
-                        histogramData.Show3SigmaIdeal = flag;
+                        histogramData.Show3SigmaIdeal = show;
                         break;
                 }
                 // Redraw after the flag changes. The panel then sets Checked to the value already
                 // stored, so no further change event follows.
-                this.DrawAll(minValue);
+                this.DrawAll(itemNo);
             }
         }
 
@@ -1870,10 +1845,10 @@ namespace StatisticalAnalysisCommon
         {
             // Sorting is overridden only for the ResultRealValue columns. Integer columns fall
             // through to the grid's default comparison.
-            object obj2 = this.m_CellNameIndex[e.Column.Name];
-            if (obj2 != null)
+            object cellNo = this.m_CellNameIndex[e.Column.Name];
+            if (cellNo != null)
             {
-                switch (((CICellNo) obj2))
+                switch ((CICellNo) cellNo)
                 {
                     case CICellNo.CellPercent:
                     case CICellNo.CellStart:
