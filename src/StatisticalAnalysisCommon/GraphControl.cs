@@ -140,10 +140,9 @@ namespace StatisticalAnalysisCommon
             {
                 // Returns int.MinValue when no item list has been set.
                 int no = int.MinValue;
-                int[] numbers = m_ItemNumbers;
-                if (numbers != null)
+                if (m_ItemNumbers != null)
                 {
-                    no = numbers[m_CurrentItemIndex];
+                    no = m_ItemNumbers[m_CurrentItemIndex];
                 }
                 return no;
             }
@@ -240,10 +239,9 @@ namespace StatisticalAnalysisCommon
         /// </summary>
         public void DrawAll(int item_no)
         {
-            int[] numbers = m_ItemNumbers;
-            if (numbers != null)
+            if (m_ItemNumbers != null)
             {
-                int find_index = Array.IndexOf<int>(numbers, item_no);
+                int find_index = Array.IndexOf<int>(m_ItemNumbers, item_no);
                 if (find_index >= 0)
                 {
                     // Integer division gives the row. Example: index 5 with 2 columns is row 2.
@@ -277,8 +275,7 @@ namespace StatisticalAnalysisCommon
                 SetChartGraph();
                 int count = m_ItemNumbers.Length;
                 start = m_BaseItemIndex;
-                // The loop counter is the flat cell index in row-major order, not a column number.
-                for (int column = 0; column < max_count; ++column)
+                for (int cell = 0; cell < max_count; ++cell)
                 {
                     if(start < count)
                     {
@@ -286,17 +283,17 @@ namespace StatisticalAnalysisCommon
                         OnRequestTestData(e);
                         if(e.ItemData != null)
                         {
-                            m_ArrayChart[column].Visible = true;
-                            m_ArrayChart[column].DrawChart(m_ItemNumbers[start], e.ItemData, e.DUTNo, m_TestItem);
+                            m_ArrayChart[cell].Visible = true;
+                            m_ArrayChart[cell].DrawChart(m_ItemNumbers[start], e.ItemData, e.DUTNo, m_TestItem);
                         }
                         else
                         {
-                            m_ArrayChart[column].Visible = false;
+                            m_ArrayChart[cell].Visible = false;
                         }
                     }
                     else
                     {
-                        m_ArrayChart[column].Visible = false;
+                        m_ArrayChart[cell].Visible = false;
                     }
                     ++start;
                 }
@@ -329,13 +326,12 @@ namespace StatisticalAnalysisCommon
             // Without match case, both the pattern and the names are upper-cased, so the
             // comparison ignores case.
             string find_text = is_match_case ? find_what : find_what.ToUpper();
-            int[] numbers = m_ItemNumbers;
-            if (numbers != null)
+            if (m_ItemNumbers != null)
             {
                 if (is_direction_down)
                 {
                     int start = m_CurrentItemIndex + 1;
-                    int end = numbers.Length - 1;
+                    int end = m_ItemNumbers.Length - 1;
                     if (start <= end)
                     {
                         do
@@ -396,31 +392,24 @@ namespace StatisticalAnalysisCommon
         /// </summary>
         private void GetGraphScrollRange(int current, out int scroll_current, out int scroll_max)
         {
-            int scroll_cur;
-            int scroll_thumb;
-            int col = m_ColumnCount;
-
-            int draw_max = m_RowCount * col;
+            int draw_max = m_RowCount * m_ColumnCount;
             int count = m_ItemNumbers.Length;
             if (count > draw_max)
             {
-                int scroll_huge = (count - draw_max) / col;
-                scroll_max = scroll_huge;
+                scroll_max = (count - draw_max) / m_ColumnCount;
                 if ((count % m_ColumnCount) != 0)
                 {
-                    scroll_max = scroll_huge + 1;
+                    scroll_max++;
                 }
             }
             else
             {
                 scroll_max = 0;
             }
-            scroll_cur = current / m_ColumnCount;
-            scroll_current = scroll_cur;
-            scroll_thumb = scroll_max;
-            if (scroll_cur > scroll_thumb)
+            scroll_current = current / m_ColumnCount;
+            if (scroll_current > scroll_max)
             {
-                scroll_current = scroll_thumb;
+                scroll_current = scroll_max;
             }
         }
 
@@ -465,14 +454,13 @@ namespace StatisticalAnalysisCommon
         /// </summary>
         private void SelectAllItems(bool select)
         {
-            int[] numbers = m_ItemNumbers;
-            if (numbers == null)
+            if (m_ItemNumbers == null)
             {
                 return;
             }
-            for (int cnt = 0; cnt < numbers.Length; ++cnt)
+            for (int cnt = 0; cnt < m_ItemNumbers.Length; ++cnt)
 			{
-                RequestTestDataEventArgs e = new RequestTestDataEventArgs(numbers[cnt]);
+                RequestTestDataEventArgs e = new RequestTestDataEventArgs(m_ItemNumbers[cnt]);
                 OnRequestTestData(e);
                 if (e.ItemData != null)
                 {
@@ -498,11 +486,10 @@ namespace StatisticalAnalysisCommon
             int column_count = m_ColumnCount;
             int row_count = m_RowCount;
             int max_count = column_count * row_count;
-            int[] numbers = m_ItemNumbers;
             // Callers must make sure m_ItemNumbers is not null.
-            int count = numbers.Length;
+            int count = m_ItemNumbers.Length;
             int start = m_BaseItemIndex;
-            for (int column = 0; column < max_count; ++column)
+            for (int cell = 0; cell < max_count; ++cell)
             {
                 if (start < count)
                 {
@@ -510,7 +497,7 @@ namespace StatisticalAnalysisCommon
                     OnRequestTestData(e);
                     if (e.ItemData != null)
                     {
-                        m_ArrayChart[column].RefreshSelection(e.ItemData.GraphData.Selected);
+                        m_ArrayChart[cell].RefreshSelection(e.ItemData.GraphData.Selected);
                     }
                 }
                 ++start;
@@ -521,9 +508,9 @@ namespace StatisticalAnalysisCommon
         {
             SetChartGraph();
             int max_count = m_ColumnCount * m_RowCount;
-            for (int column = 0; column < max_count; ++column)
+            for (int cell = 0; cell < max_count; ++cell)
             {              
-                m_ArrayChart[column].Visible = false;
+                m_ArrayChart[cell].Visible = false;
             }
         }
 
@@ -533,13 +520,12 @@ namespace StatisticalAnalysisCommon
         /// </summary>
         private void vScrollBar_ValueChanged(object sender, EventArgs e)
         {
-            var numbers = m_ItemNumbers;
-            if (numbers != null)
+            if (m_ItemNumbers != null)
             {
-                int count = vScrollBar.Value * m_ColumnCount;      
-                m_BaseItemIndex = count;
-                m_CurrentItemIndex = count;
-                if (count < 0 || count >= numbers.Length)
+                int index = vScrollBar.Value * m_ColumnCount;
+                m_BaseItemIndex = index;
+                m_CurrentItemIndex = index;
+                if (index < 0 || index >= m_ItemNumbers.Length)
                 {
                     m_CurrentItemIndex = 0;
                 }
