@@ -178,11 +178,9 @@ namespace StatisticalAnalysisCommon
         {
             get
             {
-                int selected, rowCount;
-                int[] resultAry = null;
-                rowCount = dataGridView.Rows.Count;
-                selected = 0;
-                resultAry = new int[rowCount];
+                int rowCount = dataGridView.Rows.Count;
+                int selected = 0;
+                int[] resultAry = new int[rowCount];
 
                 for (int i = 0; i < rowCount; i++)
                 {
@@ -350,9 +348,9 @@ namespace StatisticalAnalysisCommon
         public void DeselectAll()
         {
             DataGridViewRow[] selected_rows;
-            int i = 0, cell_no, image_no;
+            int i = 0, cell_no, check_no;
             cell_no = (int)ItemCellNo.CellItemNo;
-            image_no = (int)ItemCellNo.CellItemSelected;
+            check_no = (int)ItemCellNo.CellItemSelected;
 
             selected_rows = new DataGridViewRow[dataGridView.Rows.Count];
             foreach (DataGridViewRow row in dataGridView.Rows)
@@ -368,7 +366,7 @@ namespace StatisticalAnalysisCommon
                 DataGridViewRow row = selected_rows[i];
                 row.DefaultCellStyle.BackColor = row_bgcolor;
                 row.Cells[cell_no].Style.BackColor = row_header_color;
-                row.Cells[image_no].Value = false;
+                row.Cells[check_no].Value = false;
             }
             m_SelectedCount = 0;
         }
@@ -491,7 +489,6 @@ namespace StatisticalAnalysisCommon
             System.Drawing.Color row_bgcolor, row_header_color;
             DataGridViewRow row = dataGridView.Rows[row_index];
             cells = row.Cells;
-            row_header_color = row_bgcolor = new System.Drawing.Color();
             if (m_AllowUserToSelectItems)
             {
                 cells[(int)ItemCellNo.CellItemSelected].Value = item_data.Selected;
@@ -649,7 +646,7 @@ namespace StatisticalAnalysisCommon
             DataGridViewSelectedRowCollection selected = dataGridView.SelectedRows;
             target_rows = new DataGridViewRow[selected.Count];
             no = 0;
-            var is_select = mode == ItemSelectionMode.ModeSelect ? true : false;
+            bool is_select = mode == ItemSelectionMode.ModeSelect;
             foreach (DataGridViewRow row in selected)
             {
                 // The cast to bool requires the check cell to hold a bool; rows filled while
@@ -683,14 +680,12 @@ namespace StatisticalAnalysisCommon
             int select_size, deselect_size;
             DataGridViewRow[] deselect_rows = null;
             DataGridViewRow[] select_rows = null;
-            deselect_rows = null;
-            select_rows = null;
 
             DataGridViewSelectedRowCollection selected = dataGridView.SelectedRows;
             deselect_rows = new DataGridViewRow[selected.Count];
             select_rows = new DataGridViewRow[selected.Count];
 
-            bool flag = false;
+            bool has_unmarked = false;
             deselect_size = 0;
             select_size = 0;
             foreach (DataGridViewRow row in selected)
@@ -701,12 +696,12 @@ namespace StatisticalAnalysisCommon
                 }
                 else
                 {
-                    flag = true;
+                    has_unmarked = true;
                     deselect_rows[deselect_size++] = row;
                 }
             }
 
-            if (flag)
+            if (has_unmarked)
             {
                 System.Array.Resize(ref deselect_rows, deselect_size);
                 target_rows = deselect_rows;
@@ -716,7 +711,7 @@ namespace StatisticalAnalysisCommon
                 System.Array.Resize(ref select_rows, select_size);
                 target_rows = select_rows;
             }
-            return flag;
+            return has_unmarked;
         }
 
         /// <summary>
@@ -731,10 +726,8 @@ namespace StatisticalAnalysisCommon
 
             System.Drawing.Color row_bgcolor, row_header_color;
 
-            row_header_color = row_bgcolor = new System.Drawing.Color();
-            var is_selectionmode_auto = mode == ItemSelectionMode.ModeAuto;
             bool is_select = false;
-            if (is_selectionmode_auto)
+            if (mode == ItemSelectionMode.ModeAuto)
             {
                 is_select = GetTargetRows(ref rows);
             }
@@ -815,8 +808,7 @@ namespace StatisticalAnalysisCommon
             // Space toggles the selection mark of the highlighted rows. This handler is only
             // attached at Load when AllowUserToSelectItems was true, so changing that property
             // after Load does not add or remove it.
-            int num = e.KeyChar;
-            if (num != ' ') return;
+            if (e.KeyChar != ' ') return;
             SetSelection(ItemSelectionMode.ModeAuto);
         }
 
@@ -827,17 +819,14 @@ namespace StatisticalAnalysisCommon
         /// </summary>
         private void dataGridView_CellMouseClick(object sender, DataGridViewCellMouseEventArgs e)
         {
-            int num = e.ColumnIndex;
-            if (num != (int)ItemCellNo.CellItemSelected) return;
-            int rowIndex = e.RowIndex;
-            if (rowIndex < 0)
+            int column_index = e.ColumnIndex;
+            if (column_index != (int)ItemCellNo.CellItemSelected) return;
+            if (e.RowIndex < 0)
             {
-                SortOrder order;
                 System.ComponentModel.ListSortDirection direction;
                 if (dataGridView.SortedColumn != null)
                 {
-                    order = SortOrder.Ascending;
-                    direction = dataGridView.SortOrder == order
+                    direction = dataGridView.SortOrder == SortOrder.Ascending
                         ? System.ComponentModel.ListSortDirection.Descending
                         : System.ComponentModel.ListSortDirection.Ascending;
                 }
@@ -846,7 +835,7 @@ namespace StatisticalAnalysisCommon
                     direction = System.ComponentModel.ListSortDirection.Ascending;
                 }
 
-                dataGridView.Sort(dataGridView.Columns[num], direction);
+                dataGridView.Sort(dataGridView.Columns[column_index], direction);
                 return;
             }
             SetSelection(ItemSelectionMode.ModeAuto);
@@ -859,10 +848,10 @@ namespace StatisticalAnalysisCommon
         private void dataGridView_CellMouseDown(object sender, DataGridViewCellMouseEventArgs e)
         {
             if (e.Button != MouseButtons.Right) return;
-            int num = e.RowIndex;
-            if (num >= 0)
+            int row_index = e.RowIndex;
+            if (row_index >= 0)
             {
-                var value = dataGridView.Rows[num].Cells[(int)ItemCellNo.CellItemNo].Value;
+                var value = dataGridView.Rows[row_index].Cells[(int)ItemCellNo.CellItemNo].Value;
                 m_ContextMenuItemNo = (int)value - 1;
             }
 
@@ -900,11 +889,11 @@ namespace StatisticalAnalysisCommon
         {
             var value = m_CellNameIndex[e.Column.Name];
             if (value == null) return;
-            int num = (int)(ItemCellNo)value;
-            if ((num != (int)ItemCellNo.CellMeasuredValue)
-            && (num != (int)ItemCellNo.CellLimitUpper)
-            && (num != (int)ItemCellNo.CellLimitLower)
-            && ((num < (int)ItemCellNo.CellFailPercentage) || (num > (int)ItemCellNo.CellCpk))) return;
+            int cell_no = (int)(ItemCellNo)value;
+            if ((cell_no != (int)ItemCellNo.CellMeasuredValue)
+            && (cell_no != (int)ItemCellNo.CellLimitUpper)
+            && (cell_no != (int)ItemCellNo.CellLimitLower)
+            && ((cell_no < (int)ItemCellNo.CellFailPercentage) || (cell_no > (int)ItemCellNo.CellCpk))) return;
             // Both casts assume every cell in a qualifying column holds a ResultRealValue; a null
             // or other type here throws during sorting.
             var cellValue1 = (ResultRealValue)e.CellValue1;
