@@ -542,37 +542,33 @@ namespace StatisticalAnalysisCommon
             List<string> clip_data_list = new List<string>();
             DataGridView[] grids = { this.dataGridViewItem, this.dataGridViewValue };
             ComboBox[] selectors = { this.comboBoxItemSelector, this.comboBoxValueSelector };
-            // The type is taken from an instance so that ResultRealValue cells can be detected and
-            // written in exponent form. Other cells use ToString.
-            Type RESULT_REAL_VALUE_TYPE = new ResultRealValue(0.0).GetType();
 
-            int list_add_cnt = 0;
             for (int grid_idx = 0; grid_idx < grids.Length; grid_idx++)
             {
                 // Each grid is written as its selector text, then a tab-separated header line,
                 // then one tab-separated line per row, then an empty line. The two grids are
                 // joined with CRLF.
                 clip_data_list.Add(selectors[grid_idx].Text);
-                list_add_cnt++;
                 string grid_title = "";
-                bool is_first_col = false;
+                bool has_prev_col = false;
                 foreach (DataGridViewColumn column in grids[grid_idx].Columns)
                 {
-                    grid_title += is_first_col ? "\t" + column.HeaderText : column.HeaderText;
-                    is_first_col = true;
+                    grid_title += has_prev_col ? "\t" + column.HeaderText : column.HeaderText;
+                    has_prev_col = true;
                 }
                 clip_data_list.Add(grid_title);
-                list_add_cnt++;
 
                 foreach (DataGridViewRow row in grids[grid_idx].Rows)
                 {
                     string row_data = "";
-                    bool is_first_col2 = false;
+                    bool has_prev_cell = false;
                     foreach (DataGridViewCell cell in row.Cells)
                     {
                         string cell_data;
                         object cell_val = cell.Value;
-                        if (RESULT_REAL_VALUE_TYPE.IsInstanceOfType(cell_val))
+                        // ResultRealValue cells are written in exponent form. Other cells use
+                        // ToString.
+                        if (cell_val is ResultRealValue)
                         {
                             cell_data = ((ResultRealValue)cell_val).ToStringExponent();
                         }
@@ -580,21 +576,14 @@ namespace StatisticalAnalysisCommon
                         {
                             cell_data = (cell_val ?? "").ToString();
                         }
-                        row_data += is_first_col2 ? "\t" + cell_data : cell_data;
-                        is_first_col2 = true;
+                        row_data += has_prev_cell ? "\t" + cell_data : cell_data;
+                        has_prev_cell = true;
                     }
                     clip_data_list.Add(row_data);
-                    list_add_cnt++;
                 }
                 clip_data_list.Add("");
-                list_add_cnt++;
             }
-            string[] lines = new string[list_add_cnt];
-            for (int i = 0; i < list_add_cnt; i++)
-            {
-                lines[i] = clip_data_list[i];
-            }
-            Clipboard.SetText(string.Join("\r\n", lines));
+            Clipboard.SetText(string.Join("\r\n", clip_data_list));
         }
 
         #region 私的メソッド
@@ -637,8 +626,8 @@ namespace StatisticalAnalysisCommon
             RequestTestDataEventArgs e = new RequestTestDataEventArgs(m_ItemNumbers[selectedIndex]);
             OnRequestTestData(e);//データ取得
             TestDataCollection data = e.ItemData;
-            TestData temp;
-            int sepFlag=-1;
+            TestData dut_data;
+            int dut_index=-1;
 
             // DUT columns are rebuilt from scratch only when the DUT filter mode or the per-DUT
             // selection has changed since the last Draw. Otherwise existing columns are reused,
@@ -656,7 +645,6 @@ namespace StatisticalAnalysisCommon
             if (data != null)
             {
                 int item_col_num = GRID_ITEM_DUT_START_COL;
-                int dut_num = 0;
                 DataGridViewRowCollection data_grid_rows = this.dataGridViewItem.Rows;
 
                 // In selected-DUT mode, a DUT is shown only if it is found in m_dutList and its
@@ -666,14 +654,14 @@ namespace StatisticalAnalysisCommon
                 {
                     if (m_SelectedDUTMode)
                     {
-                        sepFlag = data.getDUTNoIndex(dut_no, m_dutList);
+                        dut_index = data.getDUTNoIndex(dut_no, m_dutList);
                     }
                     // item_col_num advances only for DUTs that are shown. As a result, grid
                     // columns are packed left, and column N does not necessarily hold the Nth DUT
                     // of the collection.
-                    if(!m_SelectedDUTMode || (sepFlag!=-1 && m_SelectedDUTState[sepFlag])){
-                        temp = data[dut_no];
-                        bool is_invalid_stat = temp.IsInvalidStatistics;
+                    if(!m_SelectedDUTMode || (dut_index!=-1 && m_SelectedDUTState[dut_index])){
+                        dut_data = data[dut_no];
+                        bool is_invalid_stat = dut_data.IsInvalidStatistics;
                         // A column is added only when the running column index reaches the current
                         // column count. For example, with 1 kind column and 3 shown DUTs, the
                         // columns DUT at indices 1, 2 and 3 are created on the first draw and then
@@ -681,7 +669,7 @@ namespace StatisticalAnalysisCommon
                         if (this.dataGridViewItem.Columns.Count <= item_col_num)
                         {
                             //列未登録の場合、新規登録
-                            string colname = String.Format("DUT{0}", temp.DutID);
+                            string colname = String.Format("DUT{0}", dut_data.DutID);
                             this.dataGridViewItem.Columns.Add(colname, colname);
                             this.dataGridViewItem.Columns[this.dataGridViewItem.ColumnCount - 1].SortMode = DataGridViewColumnSortMode.NotSortable;
                         }
@@ -690,7 +678,7 @@ namespace StatisticalAnalysisCommon
                         {
                             // A Fail judgement replaces only the Judge cell's style with red on
                             // white. All other rows keep their per-row format from m_ItemStyles.
-                            if (i == GridRowKind.HANTEI && temp.LatestJudgeString == "Fail")
+                            if (i == GridRowKind.HANTEI && dut_data.LatestJudgeString == "Fail")
                             {
                                 data_grid_rows[GridRowKind.HANTEI].Cells[item_col_num].Style = m_JudgeFailCellStyle;
                             }
@@ -700,30 +688,29 @@ namespace StatisticalAnalysisCommon
                             }
                         }
 
-                        data_grid_rows[GridRowKind.HANTEI].Cells[item_col_num].Value = temp.LatestJudgeString;
-                        data_grid_rows[GridRowKind.SOKUTEI].Cells[item_col_num].Value = new ResultRealValue(temp.LatestMeasuredValue);
+                        data_grid_rows[GridRowKind.HANTEI].Cells[item_col_num].Value = dut_data.LatestJudgeString;
+                        data_grid_rows[GridRowKind.SOKUTEI].Cells[item_col_num].Value = new ResultRealValue(dut_data.LatestMeasuredValue);
                         data_grid_rows[GridRowKind.UPPER].Cells[item_col_num].Value = new ResultRealValue(data.TestDataTotal.LimitUpper);
                         data_grid_rows[GridRowKind.LOWER].Cells[item_col_num].Value = new ResultRealValue(data.TestDataTotal.LimitLower);
                         data_grid_rows[GridRowKind.UNIT].Cells[item_col_num].Value = data.Unit;
 
-                        data_grid_rows[GridRowKind.FAILCOUNT].Cells[item_col_num].Value = temp.FailCount;
+                        data_grid_rows[GridRowKind.FAILCOUNT].Cells[item_col_num].Value = dut_data.FailCount;
                         // FailRatio is scaled to a percentage, so 0.125 is shown as 12.5000 under
                         // the F4 format.
-                        data_grid_rows[GridRowKind.FAILPERCENT].Cells[item_col_num].Value = new ResultRealValue(temp.FailRatio * 100);
+                        data_grid_rows[GridRowKind.FAILPERCENT].Cells[item_col_num].Value = new ResultRealValue(dut_data.FailRatio * 100);
                         // The statistics rows are built with the invalid-statistics flag, so their
                         // display depends on IsInvalidStatistics. Judge, Measure, limits and Fail%
                         // are built without it.
-                        data_grid_rows[GridRowKind.MEAN].Cells[item_col_num].Value = new ResultRealValue(temp.Mean, is_invalid_stat);
-                        data_grid_rows[GridRowKind.MEDIAN].Cells[item_col_num].Value = new ResultRealValue(temp.Median, is_invalid_stat);
-                        data_grid_rows[GridRowKind.SIGMA].Cells[item_col_num].Value = new ResultRealValue(temp.Sigma, is_invalid_stat);
-                        data_grid_rows[GridRowKind.MIN].Cells[item_col_num].Value = new ResultRealValue(temp.Minimum, is_invalid_stat);
-                        data_grid_rows[GridRowKind.MAX].Cells[item_col_num].Value = new ResultRealValue(temp.Maximum, is_invalid_stat);
-                        data_grid_rows[GridRowKind.DELTA].Cells[item_col_num].Value = new ResultRealValue(temp.Delta, is_invalid_stat);
-                        data_grid_rows[GridRowKind.CP].Cells[item_col_num].Value = new ResultRealValue(temp.Cp, is_invalid_stat);
-                        data_grid_rows[GridRowKind.CPK].Cells[item_col_num].Value = new ResultRealValue(temp.Cpk, is_invalid_stat);
+                        data_grid_rows[GridRowKind.MEAN].Cells[item_col_num].Value = new ResultRealValue(dut_data.Mean, is_invalid_stat);
+                        data_grid_rows[GridRowKind.MEDIAN].Cells[item_col_num].Value = new ResultRealValue(dut_data.Median, is_invalid_stat);
+                        data_grid_rows[GridRowKind.SIGMA].Cells[item_col_num].Value = new ResultRealValue(dut_data.Sigma, is_invalid_stat);
+                        data_grid_rows[GridRowKind.MIN].Cells[item_col_num].Value = new ResultRealValue(dut_data.Minimum, is_invalid_stat);
+                        data_grid_rows[GridRowKind.MAX].Cells[item_col_num].Value = new ResultRealValue(dut_data.Maximum, is_invalid_stat);
+                        data_grid_rows[GridRowKind.DELTA].Cells[item_col_num].Value = new ResultRealValue(dut_data.Delta, is_invalid_stat);
+                        data_grid_rows[GridRowKind.CP].Cells[item_col_num].Value = new ResultRealValue(dut_data.Cp, is_invalid_stat);
+                        data_grid_rows[GridRowKind.CPK].Cells[item_col_num].Value = new ResultRealValue(dut_data.Cpk, is_invalid_stat);
 
                         item_col_num++;
-                        dut_num++;
                     }
                 }
             }
@@ -737,13 +724,12 @@ namespace StatisticalAnalysisCommon
         /// <summary>バリューグリッドに表示を行うメソッドです</summary>
         private void DrawValueSpecified()
         {
-            TestData temp;
+            TestData dut_data;
             object val = null;
 
-            int dut_counter = 0;
             DataGridViewRowCollection grid_rows = this.dataGridViewValue.Rows;
             int row_counter = 0;
-            int sepFlag=-1;
+            int dut_index=-1;
 
             // The same change check as in DrawItemSpecified is used. Both draw methods run before
             // Draw stores m_LastTimeDUTState, so both see the same result.
@@ -785,17 +771,17 @@ namespace StatisticalAnalysisCommon
                         //制御用変数
                         if (m_SelectedDUTMode)
                         {
-                            sepFlag = data.getDUTNoIndex(dut_no, m_dutList);
+                            dut_index = data.getDUTNoIndex(dut_no, m_dutList);
                         }
-                        if (!m_SelectedDUTMode || (sepFlag != -1 && m_SelectedDUTState[sepFlag]))
+                        if (!m_SelectedDUTMode || (dut_index != -1 && m_SelectedDUTState[dut_index]))
                         {
-                            temp = data[dut_no];
-                            bool is_invalid_stat = temp.IsInvalidStatistics;
+                            dut_data = data[dut_no];
+                            bool is_invalid_stat = dut_data.IsInvalidStatistics;
 
                             if (this.dataGridViewValue.Columns.Count <= dut_col_num)
                             {
                                 //列未登録の場合、新規登録
-                                string colname = String.Format("DUT{0}", temp.DutID);
+                                string colname = String.Format("DUT{0}", dut_data.DutID);
                                 this.dataGridViewValue.Columns.Add(colname, colname);
                             }
 
@@ -806,40 +792,40 @@ namespace StatisticalAnalysisCommon
                             switch (this.comboBoxValueSelector.SelectedIndex)
                             {
                                 case GridValueRowKind.HANTEI:
-                                    val = temp.LatestJudgeString;
+                                    val = dut_data.LatestJudgeString;
                                     break;
                                 case GridValueRowKind.SOKUTEI:
-                                    val = new ResultRealValue(temp.LatestMeasuredValue);
+                                    val = new ResultRealValue(dut_data.LatestMeasuredValue);
                                     break;
                                 case GridValueRowKind.FAILCOUNT:
-                                    val = temp.FailCount;
+                                    val = dut_data.FailCount;
                                     break;
                                 case GridValueRowKind.FAILPERCENT:
-                                    val = new ResultRealValue(temp.FailRatio * 100);
+                                    val = new ResultRealValue(dut_data.FailRatio * 100);
                                     break;
                                 case GridValueRowKind.MEAN:
-                                    val = new ResultRealValue(temp.Mean, is_invalid_stat);
+                                    val = new ResultRealValue(dut_data.Mean, is_invalid_stat);
                                     break;
                                 case GridValueRowKind.MEDIAN:
-                                    val = new ResultRealValue(temp.Median, is_invalid_stat);
+                                    val = new ResultRealValue(dut_data.Median, is_invalid_stat);
                                     break;
                                 case GridValueRowKind.SIGMA:
-                                    val = new ResultRealValue(temp.Sigma, is_invalid_stat);
+                                    val = new ResultRealValue(dut_data.Sigma, is_invalid_stat);
                                     break;
                                 case GridValueRowKind.MIN:
-                                    val = new ResultRealValue(temp.Minimum, is_invalid_stat);
+                                    val = new ResultRealValue(dut_data.Minimum, is_invalid_stat);
                                     break;
                                 case GridValueRowKind.MAX:
-                                    val = new ResultRealValue(temp.Maximum, is_invalid_stat);
+                                    val = new ResultRealValue(dut_data.Maximum, is_invalid_stat);
                                     break;
                                 case GridValueRowKind.DELTA:
-                                    val = new ResultRealValue(temp.Delta, is_invalid_stat);
+                                    val = new ResultRealValue(dut_data.Delta, is_invalid_stat);
                                     break;
                                 case GridValueRowKind.CP:
-                                    val = new ResultRealValue(temp.Cp, is_invalid_stat);
+                                    val = new ResultRealValue(dut_data.Cp, is_invalid_stat);
                                     break;
                                 case GridValueRowKind.CPK:
-                                    val = new ResultRealValue(temp.Cpk, is_invalid_stat);
+                                    val = new ResultRealValue(dut_data.Cpk, is_invalid_stat);
                                     break;
                             }
                             // In this grid, both Judge and Measure are shown in the fail style
@@ -847,7 +833,7 @@ namespace StatisticalAnalysisCommon
                             // Judge cell is.
                             if ((this.comboBoxValueSelector.SelectedIndex == GridValueRowKind.HANTEI ||
                                 this.comboBoxValueSelector.SelectedIndex == GridValueRowKind.SOKUTEI) &&
-                                temp.LatestJudgeString == "Fail")
+                                dut_data.LatestJudgeString == "Fail")
                             {
                                 grid_rows[row_counter].Cells[dut_col_num].Style = m_JudgeFailCellStyle;
                             }
@@ -858,15 +844,13 @@ namespace StatisticalAnalysisCommon
                             grid_rows[row_counter].Cells[dut_col_num].Value = val;
 
                             dut_col_num++;
-                            dut_counter++;
                         }
                     }
                     row_counter++;
                 }
             }
-            int addedRows = grid_rows.Count;
             // Rows past the last filled row are left from an earlier draw and are removed.
-            for (int row = addedRows - 1; row >= row_counter; row--)
+            for (int row = grid_rows.Count - 1; row >= row_counter; row--)
             {
                 dataGridViewValue.Rows.Remove(dataGridViewValue.Rows[row]);
             }
@@ -971,7 +955,7 @@ namespace StatisticalAnalysisCommon
 
         private bool CheckDUTState(){
             int i,N,M;
-            bool Flag=false;
+            bool is_changed=false;
             bool[] current=this.m_SelectedDUTState;bool[] last=this.m_LastTimeDUTState;
             N=current.Length;M=last.Length;
             // An empty state array on either side is always treated as a change, so the DUT
@@ -979,16 +963,16 @@ namespace StatisticalAnalysisCommon
             // bool[0], and whenever no selection state is supplied.
             if((N==0) || (M==0) || (N!=M)){
                 //配列長のチェック
-                Flag=true;
+                is_changed=true;
             }else{
                 for(i=0;i<N;i++){
                     if(current[i]!=last[i]){
-                        Flag=true;
+                        is_changed=true;
                         break;
                     }
                 }
             }
-            return Flag;
+            return is_changed;
         }
         #endregion
 
@@ -1009,9 +993,8 @@ namespace StatisticalAnalysisCommon
         {
             // Entering one grid clears the other grid's current cell, so only one grid shows a
             // selection. The grid that was entered becomes the starting point for FindNext.
-            int val = (int)((DataGridView)sender).Tag;
-            this.m_LastFocus = (GridID)val;
-            if (val == (int)GridID.GridItem)
+            this.m_LastFocus = (GridID)((DataGridView)sender).Tag;
+            if (this.m_LastFocus == GridID.GridItem)
             {
                 this.dataGridViewValue.CurrentCell = null;
             }
