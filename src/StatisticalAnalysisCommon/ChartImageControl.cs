@@ -86,7 +86,7 @@ namespace StatisticalAnalysisCommon
 			// throws.
 			if (disposing) {
 				try {
-					CloseContain();
+					DisposeComponents();
 				}
 				finally {
 					base.Dispose(true);
@@ -97,7 +97,7 @@ namespace StatisticalAnalysisCommon
 			}
 		}
 
-		private void CloseContain()
+		private void DisposeComponents()
 		{
 			if (components != null) {
 				components.Dispose();
@@ -654,14 +654,12 @@ namespace StatisticalAnalysisCommon
 		{
 			if ((this.m_ChartGraph != null)) {
 				this.Controls.Remove(m_ChartGraph);
-				if (m_ChartGraph != null)
-					m_ChartGraph.Dispose();
+				m_ChartGraph.Dispose();
 				m_ChartGraph = null;
 			}
 			if ((this.m_ChartHistogram != null)) {
 				this.Controls.Remove(m_ChartHistogram);
-				if (m_ChartHistogram != null)
-					m_ChartHistogram.Dispose();
+				m_ChartHistogram.Dispose();
 				m_ChartHistogram = null;
 			}
 			this.m_Chart = null;
