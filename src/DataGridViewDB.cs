@@ -39,16 +39,8 @@ public class DataGridViewDB : DataGridView
     {
         if (disposing)
         {
-            try
-            {
-                // The finally block still runs after this return, so managed disposal always
-                // reaches the base.
-                return;
-            }
-            finally
-            {
-                base.Dispose(true);
-            }
+            base.Dispose(true);
+            return;
         }
 
         // This is reached only when disposing is false, so the base releases unmanaged resources
