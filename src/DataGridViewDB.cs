@@ -37,15 +37,7 @@ public class DataGridViewDB : DataGridView
     [HandleProcessCorruptedStateExceptions]
     protected override void Dispose(bool disposing)
     {
-        if (disposing)
-        {
-            base.Dispose(true);
-            return;
-        }
-
-        // This is reached only when disposing is false, so the base releases unmanaged resources
-        // alone.
-        base.Dispose(false);
+        base.Dispose(disposing);
 
     }// end Dispose
 
